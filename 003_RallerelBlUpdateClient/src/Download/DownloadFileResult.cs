@@ -1,0 +1,12 @@
+namespace Rallerel.Bl.UpdateClient.Download
+{
+    /// <summary>
+    /// Describes how a file download ended.
+    /// </summary>
+    public enum DownloadFileResult 
+    { 
+        Successful, 
+        Chanceled, 
+        Error 
+    };
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Rallerel.Herkules.SharedInterfaces.Network
+{
+	/// <summary>
+	/// Summary description for MessageRecievedEventHandler.
+	/// </summary>
+	public delegate void MessageRecievedEventHandler(Object sender, MessageRecievedEventArgs ea);
+}
