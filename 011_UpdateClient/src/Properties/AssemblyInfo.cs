@@ -1,0 +1,2 @@
+// log4net liest seine Konfiguration aus UpdateClient.exe.config
+[assembly: log4net.Config.XmlConfigurator(Watch = true)]

@@ -1,0 +1,169 @@
+// Stand-in for rapid.Plugins, the plug-in loader that UpdateClient.exe uses and that no registry
+// serves. Only the members that the project calls; everything is loaded into the current AppDomain.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace rapid.Plugins
+{
+    /// <summary>Where the plug-in folder is looked for.</summary>
+    public enum PluginSourceEnum
+    {
+        /// <summary>The plug-in folder below the program's folder.</summary>
+        AppPath
+    }
+
+    /// <summary>A plug-in application that the host creates, starts and stops.</summary>
+    public abstract class PluginApplication
+    {
+        /// <summary>The plug-in folder, set by the host.</summary>
+        public string BasePath { get; set; }
+
+        public abstract bool StartApplication();
+
+        public abstract bool StopApplication();
+    }
+
+    /// <summary>Loads the assemblies of a plug-in folder and creates their classes.</summary>
+    public class PluginManager
+    {
+        private readonly string folder;
+        private readonly List<Assembly> assemblies = new List<Assembly>();
+        private FileSystemWatcher watcher;
+
+        public PluginManager(string folder, bool autoReload)
+        {
+            this.folder = folder;
+            AutoReload = autoReload;
+        }
+
+        public PluginSourceEnum PluginSources { get; set; }
+
+        /// <summary>With AutoReload a change in the folder unloads and loads the plug-ins again.</summary>
+        public bool AutoReload { get; set; }
+
+        public event EventHandler PluginsReloaded;
+
+        public event EventHandler UnloadingAppdomains;
+
+        private string FolderPath
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder); }
+        }
+
+        public void Start()
+        {
+            Load();
+            if (AutoReload && Directory.Exists(FolderPath))
+            {
+                watcher = new FileSystemWatcher(FolderPath);
+                watcher.Changed += Folder_Changed;
+                watcher.Created += Folder_Changed;
+                watcher.Deleted += Folder_Changed;
+                watcher.Renamed += Folder_Changed;
+                watcher.EnableRaisingEvents = true;
+            }
+        }
+
+        public void Stop()
+        {
+            if (watcher != null)
+            {
+                watcher.EnableRaisingEvents = false;
+                watcher.Dispose();
+                watcher = null;
+            }
+        }
+
+        private void Folder_Changed(object sender, FileSystemEventArgs e)
+        {
+            string ext = Path.GetExtension(e.FullPath).ToLowerInvariant();
+            if (ext != ".dll" && ext != ".exe")
+                return;
+            if (UnloadingAppdomains != null)
+                UnloadingAppdomains(this, EventArgs.Empty);
+            Load();
+        }
+
+        private void Load()
+        {
+            lock (assemblies)
+            {
+                assemblies.Clear();
+                if (Directory.Exists(FolderPath))
+                {
+                    foreach (string file in Directory.GetFiles(FolderPath))
+                    {
+                        string ext = Path.GetExtension(file).ToLowerInvariant();
+                        if (ext != ".dll" && ext != ".exe")
+                            continue;
+                        try
+                        {
+                            assemblies.Add(Assembly.LoadFrom(file));
+                        }
+                        catch (BadImageFormatException)
+                        {
+                            // not a .NET assembly
+                        }
+                    }
+                }
+            }
+            if (PluginsReloaded != null)
+                PluginsReloaded(this, EventArgs.Empty);
+        }
+
+        /// <summary>Full names of the loaded non-abstract classes that derive from the named type.</summary>
+        public string[] GetSubclasses(string baseTypeName)
+        {
+            List<string> names = new List<string>();
+            foreach (Type type in LoadedTypes())
+            {
+                if (type.IsClass && !type.IsAbstract && DerivesFrom(type, baseTypeName))
+                    names.Add(type.FullName);
+            }
+            return names.ToArray();
+        }
+
+        public object CreateInstance(string typeName, BindingFlags flags, object[] args)
+        {
+            foreach (Type type in LoadedTypes())
+            {
+                if (type.FullName == typeName)
+                    return Activator.CreateInstance(type, flags, null, args, null);
+            }
+            throw new TypeLoadException(typeName);
+        }
+
+        private static bool DerivesFrom(Type type, string baseTypeName)
+        {
+            for (Type t = type.BaseType; t != null; t = t.BaseType)
+            {
+                if (t.FullName == baseTypeName)
+                    return true;
+            }
+            return false;
+        }
+
+        private IEnumerable<Type> LoadedTypes()
+        {
+            List<Type> types = new List<Type>();
+            lock (assemblies)
+            {
+                foreach (Assembly assembly in assemblies)
+                {
+                    try
+                    {
+                        types.AddRange(assembly.GetTypes());
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        foreach (Type t in ex.Types)
+                            if (t != null) types.Add(t);
+                    }
+                }
+            }
+            return types;
+        }
+    }
+}
