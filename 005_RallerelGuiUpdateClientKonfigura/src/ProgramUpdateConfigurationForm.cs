@@ -7,7 +7,6 @@ using System.IO;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Columns;
 
 using Rallerel.Gui.IUpdateClientKonfiguration;
 using Rallerel.Bl.UpdateClient;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Rallerel.Bl.UpdateClient;
 using Rallerel.Bl.UpdateClient.UpdateMgr;
-using Rallerel.Dal.IUpdateClient.UpdateClient;
+using static Rallerel.Dal.IUpdateClient.UpdateClient;
 
 namespace Rallerel.Gui.UpdateClientKonfiguration
 {

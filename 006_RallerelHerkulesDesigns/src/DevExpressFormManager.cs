@@ -139,7 +139,7 @@ namespace Rallerel.Herkules.Designs
 						if (ActiveForm.SupportsSaveAs)
 							ActiveForm.DoSaveAs();
 						break;
-					case DefaultAction.Printing:
+					case DefaultAction.Print:
 						if (ActiveForm.SupportsPrinting)
 							ActiveForm.DoPrint();
 						break;
@@ -223,7 +223,7 @@ namespace Rallerel.Herkules.Designs
 					{
 						ActiveForm = null;
 					}
-					if ((FormStyle == FormStyle.MDI))
+					if ((FormStyle == FormStyle.MdiStyle))
 					{
 						MDIChildForm childForm = (MDIChildForm)((ModuleBaseForm)form).Parent;
 						try
@@ -286,7 +286,7 @@ namespace Rallerel.Herkules.Designs
 				ActiveForm = (ModuleBaseForm)Forms[formId];
                     
                 
-				if (FormStyle == FormStyle.MDI)
+				if (FormStyle == FormStyle.MdiStyle)
 				{
 
 					MDIChildForm childForm = new MDIChildForm(formId, (ModuleBaseForm)form);
@@ -316,7 +316,7 @@ namespace Rallerel.Herkules.Designs
 			else
 			{
 				ActiveForm = (ModuleBaseForm)Forms[formId];
-				if (FormStyle == FormStyle.MDI)
+				if (FormStyle == FormStyle.MdiStyle)
 				{
                     MDIChildForm childForm   = (MDIChildForm)((ModuleBaseForm)ActiveForm).Parent;
                     
@@ -421,7 +421,7 @@ namespace Rallerel.Herkules.Designs
 					da = da | DefaultAction.SaveAs;
 
 				if (ActiveForm.SupportsPrinting)
-					da = da | DefaultAction.Printing;
+					da = da | DefaultAction.Print;
 
 				if (ActiveForm.SupportsPrintPreview)
 					da = da | DefaultAction.PrintPreview;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 
 namespace Rallerel.Herkules.Designs

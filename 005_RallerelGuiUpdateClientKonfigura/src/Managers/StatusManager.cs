@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Rallerel.Bl.UpdateClient;
 using Rallerel.Bl.UpdateClient.UpdateMgr;
-using Rallerel.Dal.IUpdateClient.UpdateClient;
+using static Rallerel.Dal.IUpdateClient.UpdateClient;
 using Rallerel.Gui.IUpdateClientKonfiguration;
 using TraceTool;
 using DevExpress.Utils;
