@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 
+// Windows Forms under Mono wants one thread at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace UpdateClient.Tests
 {
     /// <summary>The build's output folder out/, copied into scratch folders for the programs' starts.</summary>

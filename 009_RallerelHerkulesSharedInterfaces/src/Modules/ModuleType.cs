@@ -18,5 +18,9 @@ namespace Rallerel.Herkules.SharedInterfaces.Modules
 		Default = POSModule | BackOfficeModule,
 
 		All = Default | AdministrationModule,
+
+		TemplateHandling = 8,
+
+		Unspecified = All | TemplateHandling,
 	}
 }

@@ -237,7 +237,7 @@ namespace Rallerel.Herkules.Kernel.GUI
                 // actions do not affect the record buttons.
                 navigationActions = Kernel.Instance.GUIManager.FormManager.GetCurrentNavigationActions();
 
-                if ((navigationActions & NavigateAction.MoveFirst) == NavigateAction.MoveFirst)
+                if ((navigationActions & NavigateAction.First) == NavigateAction.First)
                 {
 
                     if (NavigationButtons.FirstButton != null)
@@ -254,7 +254,7 @@ namespace Rallerel.Herkules.Kernel.GUI
                     }
                 }
 
-                if ((navigationActions & NavigateAction.MovePrevius) == NavigateAction.MovePrevius)
+                if ((navigationActions & NavigateAction.Previus) == NavigateAction.Previus)
                 {
 
                     if (NavigationButtons.PreviusButton != null)
@@ -271,7 +271,7 @@ namespace Rallerel.Herkules.Kernel.GUI
                     }
                 }
 
-                if ((navigationActions & NavigateAction.MoveNext) == NavigateAction.MoveNext)
+                if ((navigationActions & NavigateAction.Next) == NavigateAction.Next)
                 {
 
                     if (NavigationButtons.NextButton != null)
@@ -288,7 +288,7 @@ namespace Rallerel.Herkules.Kernel.GUI
                     }
                 }
 
-                if ((navigationActions & NavigateAction.MoveLast) == NavigateAction.MoveLast)
+                if ((navigationActions & NavigateAction.Last) == NavigateAction.Last)
                 {
 
                     if (NavigationButtons.LastButton != null)
@@ -354,7 +354,7 @@ namespace Rallerel.Herkules.Kernel.GUI
 		/// NDOcking serves as the "not yet chosen" style: the first manager added while the style
 		/// is still NDOcking sets the current style.
 		/// </summary>
-		private static Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType _formStyle = Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.NDOcking ;
+		private static Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType _formStyle = Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.None ;
 		private static Hashtable FormManagers = new Hashtable();
 
 		public FormManagerStorage()
@@ -380,7 +380,7 @@ namespace Rallerel.Herkules.Kernel.GUI
 		public static void AddFormManager( IFormManager formManager, Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType type )
 		{
 			FormManagers.Add( type, formManager );
-			if ( FormStyle == Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.NDOcking)
+			if ( FormStyle == Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.None)
 			{
 				FormStyle = type;
 			}

@@ -58,12 +58,12 @@ namespace Rallerel.Herkules.Kernel.Options
                                                    typeof(OptionType),
                                                    msgHelper.ReadBodyEntry("OptionType")))
                     {
-                        case OptionType.Branch:
+                        case OptionType.GlobalOption:
                             // Any branch change reloads everything, without comparing the BranchId
                             // in the message to the active branch.
                             LoadDataValues();
                             break;
-                        case OptionType.Computer:
+                        case OptionType.ComputerOption:
                             // Computer changes carry a ComputerId; only a message for the active
                             // computer causes a reload.
                             Guid msg_ComputerId = new Guid(msgHelper.ReadBodyEntry("ComputerId"));
@@ -124,19 +124,19 @@ namespace Rallerel.Herkules.Kernel.Options
             msgHelper.AppendBodyEntry("OptionId", optionId);
             msgHelper.AppendBodyEntry("OptionType", optionType);
             // The key name must match what the receiver reads, e.g. "ComputerId" for
-            // OptionType.Computer.
+            // OptionType.ComputerOption.
             switch (optionType)
             {
-                case OptionType.Branch:
+                case OptionType.GlobalOption:
                     msgHelper.AppendBodyEntry("BranchId", LinkedId);
                     break;
-                case OptionType.Computer:
+                case OptionType.ComputerOption:
                     msgHelper.AppendBodyEntry("ComputerId", LinkedId);
                     break;
-                case OptionType.Terminal:
+                case OptionType.TerminalOption:
                     msgHelper.AppendBodyEntry("TerminalId", LinkedId);
                     break;
-                case OptionType.User:
+                case OptionType.UserOption:
                     msgHelper.AppendBodyEntry("UserId", LinkedId);
                     break;
             }
@@ -388,7 +388,7 @@ namespace Rallerel.Herkules.Kernel.Options
                             // nothing here.
                             switch (option.DefaultOptionType)
                             {
-                                case OptionType.Computer:
+                                case OptionType.ComputerOption:
                                     HerkulesSysDataAccess.Options.CreateComputerOption(Guid.NewGuid(), option.OptionId);
                                     break;
                             }
@@ -452,7 +452,7 @@ namespace Rallerel.Herkules.Kernel.Options
                             Kernel.Instance.ApplicationEnvironment.ActiveBranch.BranchId,
                                 option.OptionId, ((Object)option.Value).ToString());
                     }
-                    SendOptionUpdatedMessage(optionId, OptionType.Branch,
+                    SendOptionUpdatedMessage(optionId, OptionType.GlobalOption,
                                                 Kernel.Instance.ApplicationEnvironment.ActiveBranch.BranchId);
                 }
                 else
@@ -477,7 +477,7 @@ namespace Rallerel.Herkules.Kernel.Options
                                 Kernel.Instance.ApplicationEnvironment.ActiveComputer.ComputerId,
                                     optionId, ((Object)option.Value).ToString());
                         }
-                        SendOptionUpdatedMessage(optionId, OptionType.Computer,
+                        SendOptionUpdatedMessage(optionId, OptionType.ComputerOption,
                                                 Kernel.Instance.ApplicationEnvironment.ActiveComputer.ComputerId);
                     }
                     else

@@ -448,7 +448,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             // nothing is stored, even with autoStore set.
             if (RegisteredRights.ContainsKey(rightId)) {
                 switch (permissionType) {
-                    case PermissionObjectType.Branch:
+                    case PermissionObjectType.GlobalPermission:
                         // The same three cases repeat for every object type. An existing entry is
                         // updated in place, with only Allow and Deny copied. A missing right is
                         // added to an existing collection. A missing object gets a new collection.
@@ -472,7 +472,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                             BranchPermissions.Add(permissionObjectId, ac);
                         }
                         break;
-                    case PermissionObjectType.Computer:
+                    case PermissionObjectType.ComputerPermission:
                         if (ComputerPermissions.ContainsKey(permissionObjectId)) {
                             ObjectPermissionCollection ac = (ObjectPermissionCollection)ComputerPermissions[permissionObjectId];
                             if (ac.Collection.ContainsKey(rightId)) {
@@ -491,7 +491,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                             ComputerPermissions.Add(permissionObjectId, ac);
                         }
                         break;
-                    case PermissionObjectType.Terminal:
+                    case PermissionObjectType.TerminalPermission:
                         if (TerminalPermissions.ContainsKey(permissionObjectId)) {
                             ObjectPermissionCollection ac = (ObjectPermissionCollection)TerminalPermissions[permissionObjectId];
                             if (ac.Collection.ContainsKey(rightId)) {
@@ -509,7 +509,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                             TerminalPermissions.Add(permissionObjectId, ac);
                         }
                         break;
-                    case PermissionObjectType.UserGroup:
+                    case PermissionObjectType.UserGroupPermission:
                         if (UserGroupPermissions.ContainsKey(permissionObjectId)) {
                             ObjectPermissionCollection ac = (ObjectPermissionCollection)UserGroupPermissions[permissionObjectId];
                             if (ac.Collection.ContainsKey(rightId)) {
@@ -527,7 +527,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                             UserGroupPermissions.Add(permissionObjectId, ac);
                         }
                         break;
-                    case PermissionObjectType.User:
+                    case PermissionObjectType.UserPermission:
                         if (UserPermissions.ContainsKey(permissionObjectId)) {
                             ObjectPermissionCollection ac = (ObjectPermissionCollection)UserPermissions[permissionObjectId];
                             if (ac.Collection.ContainsKey(rightId)) {
@@ -928,16 +928,16 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         if (p.Allow || p.Deny) {
                             if (((bool)cdt.Tables[0].Rows[0]["Allow"] != p.Allow) || ((bool)cdt.Tables[0].Rows[0]["Deny"] != p.Deny)) {
                                 HerkulesSysDataAccess.Rights.UpdateComputerRightLink(computerId, rightId, p.Allow, p.Deny);
-                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Computer, computerId);
+                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.ComputerPermission, computerId);
                             }
                         } else {
                             HerkulesSysDataAccess.Rights.DeleteComputerRightLink(computerId, rightId);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Computer, computerId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.ComputerPermission, computerId);
                         }
                     } else {
                         if (p.Allow || p.Deny) {
                             HerkulesSysDataAccess.Rights.CreateComputerRightLink(computerId, rightId, p.Allow, p.Deny);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Computer, computerId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.ComputerPermission, computerId);
                         }
                     }
                 }
@@ -956,16 +956,16 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         if (p.Allow || p.Deny) {
                             if (((bool)cdt.Tables[0].Rows[0]["Allow"] != p.Allow) || ((bool)cdt.Tables[0].Rows[0]["Deny"] != p.Deny)) {
                                 HerkulesSysDataAccess.Rights.UpdateTerminalRightLink(terminalId, rightId, p.Allow, p.Deny);
-                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Terminal, terminalId);
+                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.TerminalPermission, terminalId);
                             }
                         } else {
                             HerkulesSysDataAccess.Rights.DeleteTerminalRightLink(terminalId, rightId);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Terminal, terminalId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.TerminalPermission, terminalId);
                         }
                     } else {
                         if (p.Allow || p.Deny) {
                             HerkulesSysDataAccess.Rights.CreateTerminalRightLink(terminalId, rightId, p.Allow, p.Deny);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Terminal, terminalId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.TerminalPermission, terminalId);
                         }
                     }
                 }
@@ -983,16 +983,16 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         if (p.Allow || p.Deny) {
                             if (((bool)cdt.Tables[0].Rows[0]["Allow"] != p.Allow) || ((bool)cdt.Tables[0].Rows[0]["Deny"] != p.Deny)) {
                                 HerkulesSysDataAccess.Rights.UpdateUserGroupRightLink(userGroupId, rightId, p.Allow, p.Deny);
-                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroup, userGroupId);
+                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroupPermission, userGroupId);
                             }
                         } else {
                             HerkulesSysDataAccess.Rights.DeleteUserGroupRightLink(userGroupId, rightId);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroup, userGroupId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroupPermission, userGroupId);
                         }
                     } else {
                         if (p.Allow || p.Deny) {
                             HerkulesSysDataAccess.Rights.CreateUserGroupRightLink(userGroupId, rightId, p.Allow, p.Deny);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroup, userGroupId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserGroupPermission, userGroupId);
                         }
                     }
                 }
@@ -1010,16 +1010,16 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         if (p.Allow || p.Deny) {
                             if (((bool)cdt.Tables[0].Rows[0]["Allow"] != p.Allow) || ((bool)cdt.Tables[0].Rows[0]["Deny"] != p.Deny)) {
                                 HerkulesSysDataAccess.Rights.UpdateUserRightLink(userId, rightId, p.Allow, p.Deny);
-                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.User, userId);
+                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserPermission, userId);
                             }
                         } else {
                             HerkulesSysDataAccess.Rights.DeleteUserRightLink(userId, rightId);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.User, userId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserPermission, userId);
                         }
                     } else {
                         if (p.Allow || p.Deny) {
                             HerkulesSysDataAccess.Rights.CreateUserRightLink(userId, rightId, p.Allow, p.Deny);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.User, userId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.UserPermission, userId);
                         }
                     }
                 }
@@ -1037,16 +1037,16 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         if (p.Allow || p.Deny) {
                             if (((bool)cdt.Tables[0].Rows[0]["Allow"] != p.Allow) || ((bool)cdt.Tables[0].Rows[0]["Deny"] != p.Deny)) {
                                 HerkulesSysDataAccess.Rights.UpdateBranchGlobalRightLink(branchId, rightId, p.Allow, p.Deny);
-                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Branch, branchId);
+                                SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.GlobalPermission, branchId);
                             }
                         } else {
                             HerkulesSysDataAccess.Rights.DeleteBranchGlobalRightLink(branchId, rightId);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Branch, branchId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.GlobalPermission, branchId);
                         }
                     } else {
                         if (p.Allow || p.Deny) {
                             HerkulesSysDataAccess.Rights.CreateBranchGlobalRightLink(branchId, rightId, p.Allow, p.Deny);
-                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.Branch, branchId);
+                            SendPermissionSetUpdatedMessage(rightId, PermissionObjectType.GlobalPermission, branchId);
                         }
                     }
                 }
@@ -1069,11 +1069,11 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                     case NETWORK_MESSAGE_PERMISSIONMANAGER_PERMISSIONUPDATED:
                         // PermissionObjectType is read from the body by enum name.
                         switch ((PermissionObjectType)Enum.Parse(typeof(PermissionObjectType), _message.ReadBodyEntry("PermissionObjectType"))) {
-                            case PermissionObjectType.Branch:
+                            case PermissionObjectType.GlobalPermission:
                                 // Any branch change causes a full reload, with loadAll=true.
                                 LoadDataValues();
                                 break;
-                            case PermissionObjectType.Computer:
+                            case PermissionObjectType.ComputerPermission:
                                 Guid computerId = new Guid(_message.ReadBodyEntry("ComputerId"));
                                 // A computer change causes a reload only when it concerns the
                                 // computer of this session. Other object types are ignored here.
@@ -1098,19 +1098,19 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             // The body names the object id after its type (BranchId, ComputerId and so on).
             // Receivers read the key matching the type, as the handler does with ComputerId.
             switch (objectType) {
-                case PermissionObjectType.Branch:
+                case PermissionObjectType.GlobalPermission:
                     _messsage.AppendBodyEntry("BranchId", objectId);
                     break;
-                case PermissionObjectType.Computer:
+                case PermissionObjectType.ComputerPermission:
                     _messsage.AppendBodyEntry("ComputerId", objectId);
                     break;
-                case PermissionObjectType.Terminal:
+                case PermissionObjectType.TerminalPermission:
                     _messsage.AppendBodyEntry("TerminalId", objectId);
                     break;
-                case PermissionObjectType.UserGroup:
+                case PermissionObjectType.UserGroupPermission:
                     _messsage.AppendBodyEntry("UserGroupId", objectId);
                     break;
-                case PermissionObjectType.User:
+                case PermissionObjectType.UserPermission:
                     _messsage.AppendBodyEntry("UserId", objectId);
                     break;
             }
