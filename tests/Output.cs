@@ -29,6 +29,14 @@ namespace UpdateClient.Tests
             return dir;
         }
 
+        /// <summary>A scratch folder as the kernel's application path (where the store and logs live).</summary>
+        public static string UseScratchApplicationPath()
+        {
+            string dir = Scratch();
+            ((Rallerel.Herkules.Kernel.ApplicationEnvironment)Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment).ApplicationPath = dir;
+            return dir;
+        }
+
         /// <summary>A copy of out/ with the mono runtime beside it named UpdateClient (README's start).</summary>
         public static string CopyToScratch()
         {

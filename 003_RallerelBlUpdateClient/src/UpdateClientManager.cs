@@ -1,22 +1,18 @@
 using System;
 using System.Collections.Generic;
 using Rallerel.Bl.UpdateClient.FormMgr;
-using Rallerel.Dal.IUpdateClient.UpdateClient;
+using static Rallerel.Dal.IUpdateClient.UpdateClient;
 using Rallerel.UpdateClient;
 using Rallerel.Dal.UpdateClient;
 using Rallerel.Herkules.Kernel.Modules;
 using System.Configuration;
 using System.Management;
 using Rallerel.Herkules.SharedInterfaces.GUI;
-using Rallerel.Herkules.SharedInterfaces.Extentions;
 using Rallerel.Herkules.SharedInterfaces.Factorys;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Rallerel.Herkules.SharedInterfaces.Kernel;
 using Rallerel.Herkules.SharedInterfaces.Modules;
-using Rallerel.KernelJumper;
-using Rallerel.Herkules.PluginManager;
-using Rallerel.Herkules.Designs.DXpress;
 using System.Security.Principal;
 
 namespace Rallerel.Bl.UpdateClient
@@ -341,7 +337,7 @@ catch (Exception ex)
                     Kernel.ExceptionManager.LogPath = modMgr.BasePath + "Bugs";
                     try
                     {                        
-                        Kernel.AddFormManager(new Rallerel.Herkules.Designs.DevExpressFormManager(Kernel), DisplayType.FullDisplayColor);
+                        Kernel.AddFormManager(new Rallerel.Herkules.Designs.DevExpressFormManager(Kernel), DisplayType.DevExpress);
                     }
                     catch (ArgumentException ex)
                     {
@@ -424,7 +420,7 @@ catch (Exception ex)
             List<ProgramModuleBase> retVal = null;
             if (Kernel.ModuleManager != null)
             {
-                ApplicationRow userAccount = DataBaseAccess.Program.GetApplicationById(Guid.Empty);
+                ApplicationRow userAccount = DbAccess.Program.GetApplicationById(Guid.Empty);
                 ModuleManager modMgr = (ModuleManager)Kernel.ModuleManager;
                 retVal = new List<ProgramModuleBase>();
                 modMgr.BasePath = Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment.ApplicationPath;

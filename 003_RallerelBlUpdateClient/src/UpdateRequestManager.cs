@@ -359,7 +359,7 @@ namespace Rallerel.Bl.UpdateClient
                                 else
                                 {
 
-                                    Rallerel.Dal.IUpdateClient.UpdateClient.DownloadJobRow downJob = DataBaseAccess.Download.GetDownloadJobByApplicationSettingsIds(request.ProgramId, settings.SettingsId);
+                                    Rallerel.Dal.IUpdateClient.UpdateClient.DownloadJobRow downJob = DbAccess.Download.GetDownloadJobByApplicationSettingsIds(request.ProgramId, settings.SettingsId);
                                     bool breakDownload = false;
                                     if (downJob != null)
                                     {

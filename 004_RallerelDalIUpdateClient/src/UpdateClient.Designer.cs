@@ -42,7 +42,7 @@ namespace Rallerel.Dal.IUpdateClient {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class SettingsRow : global::System.Data.DataRow {
+        public class SettingsRow : global::System.Data.DataRow, ISettings {
             private SettingsDataTable tableSettings;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime;
-using Rallerel.Dal.IUpdateClient.UpdateClient;
+using static Rallerel.Dal.IUpdateClient.UpdateClient;
 using Rallerel.Dal.UpdateClient;
 using Rallerel.Bl.UpdateClient.UpdateMgr;
 

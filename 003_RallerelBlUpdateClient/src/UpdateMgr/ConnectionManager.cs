@@ -62,7 +62,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
             {
                 // The path may or may not end in a backslash, so one is appended only when
                 // missing.
-                string fileName = Rallerel.Bl.UpdateClient.UpdateMgr.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
+                string fileName = Rallerel.Bl.UpdateClient.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
                 if (!fileName.EndsWith("\\"))
                     fileName += "\\";
                 fileName += "InternetConnection.txt";
@@ -243,7 +243,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         {
                                             Logger.Info("Updateservice: Trennen über externes Programm " + HangUpPath);
                                             System.Diagnostics.ProcessStartInfo ps = new System.Diagnostics.ProcessStartInfo();
-                                            ps.WorkingDirectory = Rallerel.Bl.UpdateClient.UpdateMgr.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
+                                            ps.WorkingDirectory = Rallerel.Bl.UpdateClient.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
                                             ps.FileName = HangUpPath;
                                             ps.Arguments = HangUpParameter;
                                             ps.UseShellExecute = true;
@@ -474,7 +474,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                 Logger.Info("Updateservice: Starten externes Programm für Verbindungsaufbau" + DialUpPath);
                                 Statusmanager.AddVerlaufsItem("Starten externes Programm für Verbindungsaufbau" + DialUpPath);
                                 System.Diagnostics.ProcessStartInfo ps = new System.Diagnostics.ProcessStartInfo();
-                                ps.WorkingDirectory = Rallerel.Bl.UpdateClient.UpdateMgr.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
+                                ps.WorkingDirectory = Rallerel.Bl.UpdateClient.UpdateClientManager.Kernel.ApplicationEnvironment.ApplicationPath;
                                 ps.FileName = DialUpPath;
                                 ps.Arguments = DialUpParameter;
                                 ps.UseShellExecute = true;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Remoting;
-using Rallerel.Dal.IUpdateClient.UpdateClient;
+using static Rallerel.Dal.IUpdateClient.UpdateClient;
 using Rallerel.Dal.UpdateClient;
 using Rallerel.Bl.UpdateClient.MessageSystem;
 using Rallerel.Bl.UpdateClient.Download;
@@ -424,7 +424,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
       Logger.Debug(UpdateClientManager.GetModuleByProgramId(ProgramId).Name + " wurde installiert");      
       Logger.Info("Updateservice: Netzwerknachricht erhalten für Aktualisierung der Programmversionen.");
 
-      DownloadJobRow downloadJob = DataBaseAccess.Download.GetDownloadJobByApplicationSettingsIds(ProgramId, SettingsId);
+      DownloadJobRow downloadJob = DbAccess.Download.GetDownloadJobByApplicationSettingsIds(ProgramId, SettingsId);
       //es soll auch bei nicht erfolgreicher installation die aktuelle emldungen angezeigt werden
       UpdateClientManager.RefreshProgramVersions();
     }
