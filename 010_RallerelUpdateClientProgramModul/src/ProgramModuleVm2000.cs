@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rallerel.DongleManagement;
 using Rallerel.UpdateClient.ProgramModule;
 using Rallerel.UpdateClient.ProgramModule.Vm2000.Resources;
 using Rallerel.Herkules.SharedInterfaces.Modules;
 using System.Diagnostics;
-using Rallerel.Herkules.SystemAdmin.SharedTypes.Delegates;
 using Rallerel.RisVersion;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
