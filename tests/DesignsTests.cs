@@ -19,7 +19,8 @@ namespace UpdateClient.Tests
         public void FormManagerOpensAndClosesAModuleScreen()
         {
             DevExpressFormManager manager = new DevExpressFormManager(Kernel.Instance);
-            Kernel.Instance.AddFormManager(manager, DisplayType.DevExpress);
+            if (Kernel.Instance.GUIManager.FormManager == null)
+                Kernel.Instance.AddFormManager(manager, DisplayType.DevExpress);
             manager.FormStyle = FormStyle.SdiStyle;
             manager.SdiParentControl = new Panel();
             int changes = 0;

@@ -188,10 +188,6 @@ namespace Rallerel.Bl.UpdateClient
                             {
                                 Statusmanager.AddVerlaufsItem("Internetverbindung hergestellt");
 
-                                UpdateClient.UpdateMgr.UpdateManager.Registration.RegisterUpdateclient();
-                                Statusmanager.AddVerlaufsItem("Updateclient wurde registriert");
-                                Logger.Debug("Updateclient wurde registriert");
-
                                
                                 String activeWebservice = UpdateClient.UpdateMgr.UpdateManager.GetActiveWebserviceFromList(webServiceAddresses);
                                 if (string.IsNullOrEmpty(activeWebservice))
@@ -204,6 +200,10 @@ namespace Rallerel.Bl.UpdateClient
                                 if (!String.IsNullOrEmpty(activeWebservice))
                                 {
                                     UpdateClient.UpdateMgr.UpdateManager.UpdateWebServiceAccess.Url = activeWebservice;
+
+                                    UpdateClient.UpdateMgr.UpdateManager.Registration.RegisterUpdateclient();
+                                    Statusmanager.AddVerlaufsItem("Updateclient wurde registriert");
+                                    Logger.Debug("Updateclient wurde registriert");
 
                                     Statusmanager.AddVerlaufsItem("Stelle Anfrage an Webservice");
                                     responses = UpdateClient.UpdateMgr.UpdateManager.UpdateWebServiceAccess.GetProgramUpdates(requestsCollection);
