@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Rallerel.Bl.UpdateClient;
-using Rallerel.Bl.UpdateClient.DbAccess;
+using static Rallerel.Bl.UpdateClient.DbAccess;
 using Rallerel.Dal.UpdateClient;
 using Xunit;
 using static Rallerel.Dal.IUpdateClient.UpdateClient;

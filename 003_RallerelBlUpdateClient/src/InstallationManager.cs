@@ -101,7 +101,7 @@ namespace Rallerel.Bl.UpdateClient
                 UserAccountsRow account = DbAccess.Settings.GetUserAccount();
                 if (account != null && !string.IsNullOrEmpty(account.UserName))
                     success = module.InstallProgramPackage(PackageFile(job), application.InstallationPath, account.UserName,
-                        EncDecUserAccountPassword.Decrypt(account.Password, UserAccountManager.DecryptRjandaelPassword("KEY_PLACEHOLDER")));
+                        EncDecUserAccountPassword.Decrypt(account.Password, UserAccountManager.DecryptRjandaelPassword("<ENCRYPTION_KEY>")));
                 else
                     success = module.InstallProgramPackage(PackageFile(job), application.InstallationPath);
                 if (success)

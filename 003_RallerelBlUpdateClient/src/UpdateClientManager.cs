@@ -548,7 +548,7 @@ catch (Exception ex)
                                             userAccount = DbAccess.Settings.GetUserAccount();
                                             if (userAccount != null)
                                             {
-                                                impersonation = new Impersonation(userAccount.UserName, "", EncDecUserAccountPassword.Decrypt(userAccount.Password, UserAccountManager.DecryptRjandaelPassword("KEY_PLACEHOLDER")));
+                                                impersonation = new Impersonation(userAccount.UserName, "", EncDecUserAccountPassword.Decrypt(userAccount.Password, UserAccountManager.DecryptRjandaelPassword("<ENCRYPTION_KEY>")));
                                             }
                                             if (impersonation != null)
                                             {

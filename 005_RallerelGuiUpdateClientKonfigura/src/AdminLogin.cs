@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Rallerel.Bl.UpdateClient;
-using Rallerel.Bl.UpdateClient.DbAccess;
+using static Rallerel.Bl.UpdateClient.DbAccess;
 
 
 namespace Rallerel.Gui.UpdateClientKonfiguration
@@ -49,7 +49,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
             }
             else
             {
-                strPassword = EncDecUserAccountPassword.Encrypt(this.txtPassword.Text, UserAccountManager.DecryptRjandaelPassword("9G29G9G32±G9±23092/±,+"));
+                strPassword = EncDecUserAccountPassword.Encrypt(this.txtPassword.Text, UserAccountManager.DecryptRjandaelPassword("ENCRYPTED_KEY_PLACEHOLDER"));
 
                 if (mAdminLogin.Password == strPassword)
                 {

@@ -11,6 +11,10 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
 		[STAThread]
 		public static void Main()
 		{
+			((Rallerel.Herkules.Kernel.ApplicationEnvironment)Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment).ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+			System.Windows.Forms.Application.EnableVisualStyles();
+			System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+			System.Windows.Forms.Application.Run(new System.Windows.Forms.ApplicationContext(Forms.ConfigurationForm));
 		}
 	}
 }

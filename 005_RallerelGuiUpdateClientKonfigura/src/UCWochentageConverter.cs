@@ -1,6 +1,7 @@
 using System;
 using DevExpress.XtraScheduler;
 using Rallerel.Gui.IUpdateClientKonfiguration;
+using Rallerel.Bl.UpdateClient;
 
 namespace Rallerel.Gui.UpdateClientKonfiguration
 {

@@ -6,10 +6,8 @@ using Rallerel.Bl.UpdateClient;
 using System.ComponentModel;
 using Rallerel.Gui.UpdateClientKonfiguration.Controls;
 using Rallerel.Bl.UpdateClient.UpdateMgr;
-using PluginManager.Updates;
 using Rallerel.Herkules.Kernel;
 using Rallerel.Herkules.SharedInterfaces.Network;
-using PluginManager;
 using System.Collections.Generic;
 
 namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
@@ -116,7 +114,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                         // span.
                         if (reminders == null)
                         {
-                            Rallerel.Bl.UpdateClient.DbAccess.Settings.InsertInstallationReminderSetting(new TimeSpan(0, 2, 0, 0, 0).Milliseconds);
+                            Rallerel.Bl.UpdateClient.DbAccess.Settings.InsertInstallationReminderSetting((int)new TimeSpan(0, 2, 0, 0, 0).TotalMilliseconds);
                         }
                         else
                         {
