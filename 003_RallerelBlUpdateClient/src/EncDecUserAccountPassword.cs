@@ -6,7 +6,8 @@ using System.Text;
 namespace Rallerel.Bl.UpdateClient
 {
     /// <summary>
-    /// Verschlüsselt die gespeicherten Kennwörter symmetrisch (Rijndael/AES) mit einem Schlüsseltext.
+    /// Verschlüsselt die gespeicherten Kennwörter symmetrisch (Rijndael/AES) mit einem Schlüsseltext;
+    /// ein leeres Kennwort bleibt leer.
     /// </summary>
     public static class EncDecUserAccountPassword
     {
@@ -14,6 +15,8 @@ namespace Rallerel.Bl.UpdateClient
 
         public static string Encrypt(string text, string key)
         {
+            if (string.IsNullOrEmpty(text))
+                return "";
             using (Rijndael rijndael = Create(key))
             using (MemoryStream ms = new MemoryStream())
             {
@@ -28,6 +31,8 @@ namespace Rallerel.Bl.UpdateClient
 
         public static string Decrypt(string text, string key)
         {
+            if (string.IsNullOrEmpty(text))
+                return "";
             using (Rijndael rijndael = Create(key))
             using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(text)))
             using (CryptoStream cs = new CryptoStream(ms, rijndael.CreateDecryptor(), CryptoStreamMode.Read))
