@@ -46,11 +46,11 @@ namespace UpdateClient.Tests
             Service.Start();
         }
 
-        /// <summary>A package of the version in the service's catalog.</summary>
-        public void Publish(string version, string file)
+        /// <summary>A package with VM2000.EXE of the file version, in the service's catalog as version.</summary>
+        public void Publish(string version, string fileVersion, string file)
         {
             string folder = Path.Combine(Catalog, Module.ApplicationId.ToString());
-            ModuleTests.Risupd("package", Path.Combine(folder, file), version);
+            ModuleTests.Risupd("package", Path.Combine(folder, file), fileVersion);
             File.AppendAllText(Path.Combine(folder, "index.txt"), version + " " + file + Environment.NewLine);
         }
 

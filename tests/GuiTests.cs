@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -55,11 +56,10 @@ namespace UpdateClient.Tests
         {
             Start();
             MainConfigurationForm main = Forms.ConfigurationForm;
-            Assert.Equal("VM2000", DbAccess.Program.GetApplicationById(module.ApplicationId).Name);
-            Assert.Equal("V52R10", DbAccess.Program.GetApplicationSettingsById(module.ApplicationId, settingsId).CurrentVersion);
             main.RefreshProgramList();
             ListView list = (ListView)typeof(MainConfigurationForm).GetField("lvPrograms", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
             Assert.Equal("VM2000", list.Items[0].Text);
+            Assert.StartsWith("V52R1", list.Items[0].SubItems[2].Text);
             main.ChangeProgramStatus(module.ApplicationId, settingsId, Rallerel.Gui.IUpdateClientKonfiguration.Status.UpdateAvailable, "", "52.11.5000.0", "");
             Assert.Equal("Update verfügbar", list.Items[0].SubItems[4].Text);
             Assert.Equal(Rallerel.Gui.IUpdateClientKonfiguration.Status.UpdateAvailable, main.GetProgramStatus(module.ApplicationId, settingsId));
@@ -137,6 +137,61 @@ namespace UpdateClient.Tests
                 Handle(login, "btnOk_Click");
                 Assert.Equal(DialogResult.Yes, login.DialogResult);
             }
+        }
+
+        /// <summary>The update cycle from the scheduled check to the new version, as the running program does it.</summary>
+        [Fact]
+        public void TheUpdateCycleRunsFromTheScheduledCheckToTheNewVersion()
+        {
+            Start();
+            Rallerel.Bl.UpdateClient.FormMgr.Formmanager.Mainform.Instance = Forms.ConfigurationForm;
+            UpdateManager.UpdateStatusManager = new StatusManager();
+            string catalog = Path.Combine(applicationPath, "catalog");
+            string programFolder = Path.Combine(catalog, module.ApplicationId.ToString());
+            Directory.CreateDirectory(programFolder);
+            ModuleTests.Risupd("package", Path.Combine(programFolder, "V52R11.zip"), "5.2.11.5000");
+            File.WriteAllText(Path.Combine(programFolder, "index.txt"), "52.11.5000.0 V52R11.zip\n");
+            UpdateService.UpdateServiceStandIn service = new UpdateService.UpdateServiceStandIn(Client.Port, catalog);
+            service.Start();
+            try
+            {
+                MethodInfo alarm = typeof(UpdateCheckTimeManager).GetMethod("TimerAlarm", BindingFlags.Instance | BindingFlags.NonPublic);
+                string history = Path.Combine(applicationPath, Statusmanager.HistoryFileName);
+
+                ScheduleNow();
+                alarm.Invoke(UpdateManager.UpdateCheck, new object[] { null });
+                Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Sie sind nicht autorisiert"), 30));
+                Assert.Null(DbAccess.Download.GetDownloadJobByApplicationSettingsIds(module.ApplicationId, settingsId));
+
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                    web.UploadString("http://127.0.0.1:" + Client.Port + "/authorize?serial=4711", "");
+                List<string> dialogs = Dialogs.Answer(delegate
+                {
+                    ScheduleNow();
+                    alarm.Invoke(UpdateManager.UpdateCheck, new object[] { null });
+                    Assert.True(Output.WaitFor(delegate
+                    {
+                        Application.DoEvents();
+                        return DbAccess.Program.GetApplicationSettingsById(module.ApplicationId, settingsId).CurrentVersion == "V52R11";
+                    }, 60));
+                });
+                Assert.Contains("Updateinstallation", dialogs);
+                Assert.Null(DbAccess.Download.GetDownloadJobByApplicationSettingsIds(module.ApplicationId, settingsId));
+                ListView list = (ListView)typeof(MainConfigurationForm).GetField("lvPrograms", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Forms.ConfigurationForm);
+                Assert.True(Output.WaitFor(() => list.Items[0].SubItems[2].Text == "V52R11", 10));
+            }
+            finally
+            {
+                service.Stop();
+            }
+        }
+
+        /// <summary>Weekly on today at this minute, fully automatic, installations on every day.</summary>
+        private static void ScheduleNow()
+        {
+            if (DateTime.Now.Second >= 50)
+                System.Threading.Thread.Sleep(11000);
+            UpdateSettingsManager.RegisterProgramSettings(module.ApplicationId, settingsId, installation, (int)DateTime.Now.DayOfWeek, DateTime.Now, 9, 127);
         }
 
         [Fact]

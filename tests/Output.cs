@@ -15,7 +15,7 @@ namespace UpdateClient.Tests
         {
             get
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                string dir = Path.GetDirectoryName(typeof(Output).Assembly.Location);
                 while (!File.Exists(Path.Combine(dir, "out", "UpdateClient.exe")))
                     dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
                 return Path.Combine(dir, "out");

@@ -23,7 +23,7 @@ namespace UpdateClient.Tests
             Reports reports = Reports.Install();
             using (Client client = new Client("5.2.10.5000", "4711", 5))
             {
-                client.Publish("52.11.5000.0", "V52R11.zip");
+                client.Publish("52.11.5000.0", "5.2.11.5000", "V52R11.zip");
                 Check(client);
                 Assert.True(reports.Contains("NoMaintainceContractFound VM2000"));
                 Assert.Null(client.Job);
@@ -38,7 +38,7 @@ namespace UpdateClient.Tests
             Reports reports = Reports.Install();
             using (Client client = new Client("5.2.10.5000", "4711", 5))
             {
-                client.Publish("52.11.5000.0", "V52R11.zip");
+                client.Publish("52.11.5000.0", "5.2.11.5000", "V52R11.zip");
                 client.Authorize("4711");
                 Check(client);
                 Assert.True(Output.WaitFor(() => client.Job != null && client.Job.Status == (int)DownloadTypeUpdateClient.DownloadSuccessFinished, 30));
@@ -55,7 +55,7 @@ namespace UpdateClient.Tests
             Reports reports = Reports.Install();
             using (Client client = new Client("5.2.10.5000", "4711", 5))
             {
-                client.Publish("52.10.5000.0", "V52R10.zip");
+                client.Publish("52.10.5000.0", "5.2.10.5000", "V52R10.zip");
                 client.Authorize("4711");
                 Check(client);
                 Assert.True(reports.Contains("NoUpdatesFound 52.10.5000.0"));

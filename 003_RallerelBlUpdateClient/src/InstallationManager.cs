@@ -95,7 +95,7 @@ namespace Rallerel.Bl.UpdateClient
             DownloadJobRow job = DbAccess.Download.GetDownloadJobByApplicationSettingsIds(programId, settingsId);
             if (module == null || application == null || job == null || job.DownloadJobId != downloadJobId)
                 return false;
-            SetStatus(programId, settingsId, Status.Installation);
+            SetStatus(programId, settingsId, Status.Installation, "");
             try
             {
                 UserAccountsRow account = DbAccess.Settings.GetUserAccount();
@@ -113,10 +113,10 @@ namespace Rallerel.Bl.UpdateClient
                                 licenses.Add(license.License);
                     if (licenses.Count > 0)
                         module.CreateLicense(licenses, application.InstallationPath);
+                    Statusmanager.AddVerlaufsItem(module.Name + " wurde auf die Version " + job.Version + " aktualisiert");
                     DbAccess.Download.RemoveDownloadJob(downloadJobId);
                     lock (announcedJobs)
                         announcedJobs.Remove(downloadJobId);
-                    Statusmanager.AddVerlaufsItem(module.Name + " wurde auf die Version " + job.Version + " aktualisiert");
                     UpdateClientManager.RefreshProgramVersions();
                 }
                 else
@@ -128,7 +128,8 @@ namespace Rallerel.Bl.UpdateClient
             {
                 Logger.Error("Fehler bei der Installation: " + ex);
             }
-            SetStatus(programId, settingsId, success ? Status.Completed : Status.ReadyToInstall);
+            application = DbAccess.Program.GetApplicationSettingsById(programId, settingsId);
+            SetStatus(programId, settingsId, success ? Status.Completed : Status.ReadyToInstall, application.IsCurrentVersionNull() ? "" : application.CurrentVersion);
             return success;
         }
 
@@ -166,10 +167,10 @@ namespace Rallerel.Bl.UpdateClient
             return packages.Length == 0 ? "" : packages[0].PackagePath + packages[0].PackageName;
         }
 
-        private static void SetStatus(Guid programId, Guid settingsId, Status status)
+        private static void SetStatus(Guid programId, Guid settingsId, Status status, string currentVersion)
         {
             if (Formmanager.Mainform.Instance != null)
-                Formmanager.Mainform.Instance.ChangeProgramStatus(programId, settingsId, status, "", "", "");
+                Formmanager.Mainform.Instance.ChangeProgramStatus(programId, settingsId, status, currentVersion, "", "");
         }
     }
 }
