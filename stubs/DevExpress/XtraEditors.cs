@@ -361,16 +361,17 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItem Properties { get; private set; }
 
+        /// <summary>The time of day; the date part is not edited.</summary>
         public DateTime Time
         {
             get { return Value; }
-            set { Value = value; }
+            set { Value = DateTime.Today.Add(value.TimeOfDay); }
         }
 
         public object EditValue
         {
             get { return Value; }
-            set { Value = (DateTime)value; }
+            set { Time = (DateTime)value; }
         }
 
         public string ToolTip { get { return tip.Text; } set { tip.Text = value; } }

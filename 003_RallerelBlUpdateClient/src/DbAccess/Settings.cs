@@ -50,6 +50,8 @@ namespace Rallerel.Bl.UpdateClient
                 ApplicationSettingsRow applicationSettings = data.ApplicationSettings.NewApplicationSettingsRow();
                 applicationSettings.ApplicationId = applicationId;
                 applicationSettings.SettingsId = settings.SettingsId;
+                applicationSettings.InstallationPath = "";
+                applicationSettings.CurrentVersion = "";
                 data.ApplicationSettings.AddApplicationSettingsRow(applicationSettings);
 
                 if (webserviceAddresses != null)

@@ -724,8 +724,8 @@ namespace Rallerel.ErrorSys
 				MemberInfo mi = sf.GetMethod();
 
 				//hier wird der letzte Aufruf einer gewissen Assembly in der 
-				// Exception unter umständen weggelassen
-				if ((strSkipClassName != "") && (mi.DeclaringType.Name.IndexOf(strSkipClassName) > -1))
+				// Exception unter umständen weggelassen; Frames ohne Methode (Laufzeit) ebenso
+				if (mi == null || mi.DeclaringType == null || (strSkipClassName != "") && (mi.DeclaringType.Name.IndexOf(strSkipClassName) > -1))
 				{}
 				else
 				{
