@@ -73,7 +73,7 @@ namespace Rallerel.Herkules.SharedInterfaces.Barcodes
 			{
 				int _tDigit = int.Parse(barcode.Substring(i, 1));
 
-				if((i+1) % 2 == 0)
+				if((barcode.Length - i) % 2 == 1)
 				{
 					_tCalcResult = _tCalcResult + (_tDigit * 3);
 				}
