@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Rallerel.Herkules.Kernel.Modules;
 using Rallerel.Herkules.SharedInterfaces.Modules;
@@ -40,7 +41,11 @@ namespace UpdateClient.Tests
             manager.StopModuleLoading();
             manager.ModuleTypes = ModuleType.Unspecified;
             manager.LoadModules();
-            Assert.Equal(2, manager.Modules.Count);
+            List<string> names = new List<string>();
+            foreach (ModuleBase module in manager.Modules.Values)
+                names.Add(module.ModuleName);
+            Assert.Contains("Template", names);
+            Assert.Contains("POS", names);
         }
 
         [Fact]

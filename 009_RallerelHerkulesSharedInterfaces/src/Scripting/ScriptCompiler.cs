@@ -137,7 +137,7 @@ namespace Rallerel.Herkules.SharedInterfaces.Scripting
 			CompilerResults cr = provider.CompileAssemblyFromFile(compilerParams,(string[])ArrayList.Adapter(filenames).ToArray(typeof(string)));
 	
 			// Errors also holds warnings, so a warning alone is enough to throw here.
-			if (cr.Errors.Count > 0 )
+			if (cr.Errors.HasErrors)
 			{
 				compilerErrors = cr.Errors;
 				throw new Exception("Compiler error(s) encountered and saved to AssemblyFactory.CompilerErrors");
@@ -343,7 +343,7 @@ namespace Rallerel.Herkules.SharedInterfaces.Scripting
 				// Same reference handling as the file path: loaded assemblies are added, then
 				// located, then de-duplicated.
 				CompilerResults cr = provider.CompileAssemblyFromSource(cp,sourceText);
-				if (cr.Errors.Count > 0 )
+				if (cr.Errors.HasErrors)
 				{
 					compilerErrors = cr.Errors;
 					throw new Exception("Compiler error(s) encountered and saved to AssemblyFactory.CompilerErrors");

@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using Rallerel.Herkules.Designs;
+using Rallerel.Herkules.Kernel.Modules;
+using Rallerel.Herkules.SharedInterfaces.Documents;
+using Rallerel.Herkules.SharedInterfaces.GUI;
+using Rallerel.Herkules.SharedInterfaces.License;
+using Rallerel.Herkules.SharedInterfaces.Modules;
+using Rallerel.Herkules.SharedInterfaces.Network;
+using Xunit;
+using Kernel = Rallerel.Herkules.Kernel.Kernel;
+
+namespace UpdateClient.Tests
+{
+    /// <summary>A tool of a GUI layer, as the kernel's tool bar manager keeps them.</summary>
+    internal class TestTool : IToolBase
+    {
+        private readonly Guid id = Guid.NewGuid();
+        public object Tool { get { return this; } }
+        public Guid ToolId { get { return id; } }
+        public bool Visible { get; set; }
+        public bool Enabled { get; set; }
+        public bool UpdateUI { get; set; }
+        public object Tag { get; set; }
+        public string ToolTip { get; set; }
+        public string Description { get; set; }
+        public bool ToolHasEventsRegisterd() { return ToolClicked != null; }
+        public bool RaiseToolClicked() { return false; }
+        public event EventHandler<EventArgs> ToolClicked;
+    }
+
+    public class ClickModule : ModuleBase
+    {
+        public static Guid Handled;
+        public override bool HandleEvent(ToolEvent te) { Handled = te.Tool.ToolId; return true; }
+    }
+
+    public class SaveScreen : ModuleBaseForm
+    {
+        public override bool SupportsSave { get { return true; } }
+    }
+
+    internal class TestDecoder : IKeyDecoder
+    {
+        public readonly Hashtable Values = new Hashtable();
+        public void SetTemplate(string keyTemplate) { }
+        public Hashtable Parameter { get { return Values; } }
+        public void DecodeKey(string key) { Values["key"] = key; }
+        public int TestCheckSums(string key) { return 0; }
+        public string DeformatKey(string Key, bool hasBlockCheckSums) { return Key.Replace("-", ""); }
+        public int CalcKeyCheckSumm() { return 0; }
+    }
+
+    /// <summary>The kernel's own calls (007) for the modules it hosts.</summary>
+    public class KernelCallsTests
+    {
+        [Fact]
+        public void NetworkMessagesReachTheirSubscribersUntilTheListenerStops()
+        {
+            var manager = (Rallerel.Herkules.Kernel.Network.NetworkCommunicationsManager)Kernel.Instance.NetworkCommunicationsManager;
+            int port = 47000 + new Random().Next(1000);
+            NetworkMessage received = null;
+            AutoResetEvent arrived = new AutoResetEvent(false);
+            MessageRecievedEventHandler handler = delegate (object sender, MessageRecievedEventArgs ea) { received = ea.Message; arrived.Set(); };
+            manager.SubscribeToMessageType("TESTNACHRICHT", handler);
+            manager.StartUnicastListener(port, IPAddress.Loopback);
+            try
+            {
+                NetworkMessage message = new NetworkMessage();
+                message.MessageType = "TESTNACHRICHT";
+                message.MessageHeader = "Kopf";
+                message.MessageBody = "Inhalt";
+                manager.SendUnicastMessage(IPAddress.Loopback, IPAddress.Loopback, port, message);
+                Assert.True(arrived.WaitOne(5000));
+                Assert.Equal("TESTNACHRICHT", received.MessageType);
+                Assert.Equal("Kopf", received.MessageHeader);
+                Assert.Equal("Inhalt", received.MessageBody);
+            }
+            finally
+            {
+                manager.StopUnicasListener(port, IPAddress.Loopback);
+                manager.UnsubscribeFromMessageType("TESTNACHRICHT", handler);
+            }
+            NetworkMessage late = new NetworkMessage();
+            late.MessageType = "TESTNACHRICHT";
+            manager.SendUnicastMessage(IPAddress.Loopback, IPAddress.Loopback, port, late);
+            Assert.False(arrived.WaitOne(500));
+        }
+
+        [Fact]
+        public void AFileIsHandedToTheHandlerOfItsExtension()
+        {
+            string opened = null;
+            IFileOpenManager files = Kernel.Instance.FileOpenManager;
+            files.RegisterFileOpenFilter(new FileOpenFilterSettings("Belege|*.beleg", ".beleg", delegate (object s, FileOpenEventArgs e) { opened = e.FileName; }));
+            files.OpenFile("/tmp/rechnung.txt");
+            Assert.Null(opened);
+            files.OpenFile("/tmp/rechnung.beleg");
+            Assert.Equal("/tmp/rechnung.beleg", opened);
+        }
+
+        [Fact]
+        public void WithoutADongleTheLicenceIsADemoAndKeyClassesAreUsedAsRegistered()
+        {
+            ILizenzManager licence = Kernel.Instance.LizenzManager;
+            Assert.Empty(licence.AttachedDongles);
+            Assert.True(licence.IsDemoVersion);
+            Assert.False(licence.IsMasterUser);
+            Assert.Equal("", licence.AktuelleSeriennummer);
+
+            Assert.Null(licence.KeyManager.GetDecoder());
+            licence.KeyManager.SetDecoderClass(typeof(TestDecoder));
+            IKeyDecoder decoder = licence.KeyManager.GetDecoder();
+            decoder.DecodeKey(decoder.DeformatKey("AB-CD", true));
+            Assert.Equal("ABCD", decoder.Parameter["key"]);
+            Assert.NotSame(decoder, licence.KeyManager.GetDecoder());
+        }
+
+        [Fact]
+        public void AToolClickReachesTheModuleAndButtonsFollowTheActiveForm()
+        {
+            ModuleManager modules = (ModuleManager)Kernel.Instance.ModuleManager;
+            ClickModule module = new ClickModule();
+            modules.Modules[module.ModuleId] = module;
+            TestTool tool = new TestTool();
+            TestTool save = new TestTool();
+            IToolBarManager toolBar = Kernel.Instance.GUIManager.ToolBarManager;
+            toolBar.CreateTool(tool);
+            toolBar.DefaultButtons.SaveButton = save;
+            DevExpressFormManager forms = new DevExpressFormManager(Kernel.Instance);
+            if (Kernel.Instance.GUIManager.FormManager == null)
+                Kernel.Instance.AddFormManager(forms, Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.DevExpress);
+            DevExpressFormManager current = (DevExpressFormManager)Kernel.Instance.GUIManager.FormManager;
+            current.SdiParentControl = new Panel();
+            try
+            {
+                Kernel.Instance.ToolClicked(tool, ToolEvents.Clicked);
+                Assert.Equal(tool.ToolId, ClickModule.Handled);
+
+                Guid screenId = Guid.NewGuid();
+                current.OpenForm(screenId, new SaveScreen());
+                Assert.True(save.Enabled);
+                current.CloseForm(screenId);
+                Assert.False(save.Enabled);
+            }
+            finally
+            {
+                modules.Modules.Remove(module.ModuleId);
+                toolBar.CreatedTools.Remove(tool.ToolId);
+                toolBar.DefaultButtons.SaveButton = null;
+            }
+        }
+
+        [Fact]
+        public void TheHelpAssistantRunsOnItsStandIn()
+        {
+            IHelpAssistent assistant = Kernel.Instance.GUIManager.HelpAssistentManager;
+            assistant.Open();
+            assistant.SetText("Willkommen");
+            assistant.PlayAnimation("Greet");
+            AgentObjects.IAgentCtlCharacterEx character = ((Rallerel.Herkules.Kernel.GUI.HelpAssistent)assistant).AgentCharacter;
+            Assert.True(character.Visible);
+            Assert.Equal("Willkommen", character.Text);
+            Assert.Equal("Greet", character.Animation);
+            assistant.Close();
+            Assert.False(character.Visible);
+        }
+    }
+}
