@@ -136,7 +136,7 @@ namespace Rallerel.Herkules.SharedInterfaces.Scripting
 			//compile the source files
 			CompilerResults cr = provider.CompileAssemblyFromFile(compilerParams,(string[])ArrayList.Adapter(filenames).ToArray(typeof(string)));
 	
-			// Errors also holds warnings, so a warning alone is enough to throw here.
+			// Errors also holds warnings; only real errors make the compile fail.
 			if (cr.Errors.HasErrors)
 			{
 				compilerErrors = cr.Errors;
