@@ -56,6 +56,8 @@ namespace UpdateClient.Tests
         public void TheHistoryIsSavedInTheApplicationPath()
         {
             string dir = Output.UseScratchApplicationPath();
+            Statusmanager.SaveHistory();
+            File.Delete(Path.Combine(dir, Statusmanager.HistoryFileName));
             Statusmanager.AddVerlaufsItem("Antworten werden ausgewertet");
             Statusmanager.SaveHistory();
             Statusmanager.SaveHistory();

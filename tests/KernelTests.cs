@@ -18,6 +18,14 @@ namespace UpdateClient.Tests
         public PosModule() { ModuleType = ModuleType.POSModule; ModuleName = "POS"; }
     }
 
+    public class WorkerModule : ModuleBase
+    {
+        public static int Running;
+        public WorkerModule() { ModuleType = ModuleType.BackOfficeModule; ModuleName = "Worker"; }
+        public override void StartWorkerThreads() { Running++; }
+        public override void StopWorkerThreads() { Running--; }
+    }
+
     /// <summary>The kernel (007): module manager and exception manager.</summary>
     public class KernelTests
     {
@@ -46,6 +54,55 @@ namespace UpdateClient.Tests
                 names.Add(module.ModuleName);
             Assert.Contains("Template", names);
             Assert.Contains("POS", names);
+        }
+
+        [Fact]
+        public void TheKernelStartsAndStopsItsModules()
+        {
+            string dir = Output.Scratch();
+            File.Copy(typeof(KernelTests).Assembly.Location, Path.Combine(dir, "Kernel.dll"));
+            ModuleManager manager = (ModuleManager)Kernel.Instance.ModuleManager;
+            string basePath = manager.BasePath, suffix = manager.ModuleSuffix;
+            ModuleType types = manager.ModuleTypes;
+            manager.BasePath = dir;
+            manager.ModuleSuffix = "dll";
+            manager.ModuleTypes = ModuleType.BackOfficeModule;
+            try
+            {
+                Kernel.Instance.StartModules();
+                Assert.Equal(1, WorkerModule.Running);
+                Kernel.Instance.StopModules();
+                Assert.Equal(0, WorkerModule.Running);
+                Assert.Empty(manager.Modules);
+            }
+            finally
+            {
+                manager.BasePath = basePath;
+                manager.ModuleSuffix = suffix;
+                manager.ModuleTypes = types;
+            }
+        }
+
+        [Fact]
+        public void AnExceptionIsShownInTheDialogAndWrittenAsReport()
+        {
+            string dir = Path.Combine(Output.Scratch(), "Bugs");
+            var manager = Kernel.Instance.ExceptionManager;
+            manager.DisplayDialog = true;
+            manager.LogPath = dir;
+            try
+            {
+                System.Collections.Generic.List<string> dialogs = Dialogs.Answer(delegate
+                {
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, manager.ShowException(new InvalidOperationException("Beleg fehlt")));
+                });
+                Assert.Single(dialogs);
+            }
+            finally
+            {
+                manager.DisplayDialog = false;
+            }
+            Assert.Contains("Exception Message   : Beleg fehlt", File.ReadAllText(Path.Combine(dir, manager.LogFileName)));
         }
 
         [Fact]
