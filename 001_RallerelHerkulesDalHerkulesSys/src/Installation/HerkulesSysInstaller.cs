@@ -44,8 +44,8 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
         private const string ERR_CANT_STOP_SERVICE = "Unable to stop the named service, {0}.";
 
         //options for the schema comparison
-        private const Options OptionsForSchemaSynchronization = (Options)343598039050L;
-        private const Options OptionsForComparison = (Options)34359738368L;
+        private const RedGate.SQLCompare.Engine.Options OptionsForSchemaSynchronization = (RedGate.SQLCompare.Engine.Options)343598039050L;
+        private const RedGate.SQLCompare.Engine.Options OptionsForComparison = (RedGate.SQLCompare.Engine.Options)34359738368L;
         private const ObjectType PermissionObjectType = (ObjectType)9;
         private const DifferenceType DeselectedDifferenceType = (DifferenceType)3;
 
@@ -257,7 +257,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
                 HerkulesSysInstance.ConnectionParameters.Add("IntegratedSecurity", "True");
             }
 
-            HerkulesSysInstance.ConnectionParameters.Add("DatabaseName", "master");
+            HerkulesSysInstance.ConnectionParameters.Add("DataBaseName", "master");
 
             try
             {

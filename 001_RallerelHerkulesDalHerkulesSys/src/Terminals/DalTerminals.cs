@@ -172,7 +172,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Terminals
         public Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetTerminals GetTerminalsByBranchId(Guid BranchId)
         {
             Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetTerminals ds = new Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetTerminals();
-            string SQL = DalHerkulesSys.GetSQL("GeTerminals", "SqlCommandsTerminals");
+            string SQL = DalHerkulesSys.GetSQL("GetTerminals", "SqlCommandsTerminals");
 
             try
             {

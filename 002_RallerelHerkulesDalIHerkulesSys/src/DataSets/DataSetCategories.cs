@@ -25,6 +25,21 @@ namespace Rallerel.Herkules.Dal.IHerkulesSys.DataSets
                 : base("Categories", new string[] { "CategorieId" }, "CategorieId", typeof(Guid), "Title", typeof(string), "ParentCategorieId", typeof(Guid), "UpdateDatum", typeof(DateTime))
             {
             }
+
+            public CategoriesRow FindByCategorieId(Guid categorieId)
+            {
+                return FindByKey(categorieId);
+            }
+
+            public CategoriesRow NewCategoriesRow()
+            {
+                return (CategoriesRow)NewRow();
+            }
+
+            public void AddCategoriesRow(CategoriesRow row)
+            {
+                Rows.Add(row);
+            }
         }
 
         public class CategoriesRow : TypedRow
@@ -39,6 +54,11 @@ namespace Rallerel.Herkules.Dal.IHerkulesSys.DataSets
             public string Title
             {
                 get { return Get<string>("Title"); }
+            }
+
+            public Guid CategorieId
+            {
+                get { return Get<Guid>("CategorieId"); }
             }
         }
     }
