@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Rallerel.Herkules.Designs;
@@ -11,6 +13,8 @@ using Rallerel.Herkules.SharedInterfaces.GUI;
 using Rallerel.Herkules.SharedInterfaces.License;
 using Rallerel.Herkules.SharedInterfaces.Modules;
 using Rallerel.Herkules.SharedInterfaces.Network;
+using Rallerel.Herkules.SharedInterfaces.Options;
+using Rallerel.Herkules.SharedInterfaces.Permissions;
 using Xunit;
 using Kernel = Rallerel.Herkules.Kernel.Kernel;
 
@@ -39,9 +43,19 @@ namespace UpdateClient.Tests
         public override bool HandleEvent(ToolEvent te) { Handled = te.Tool.ToolId; return true; }
     }
 
+    internal class TestToolBar : IToolBarBase
+    {
+        public object ToolBar { get { return this; } }
+        public Guid ToolBarId { get { return Guid.Empty; } }
+        public bool Visible { get; set; }
+        public object Tag { get; set; }
+    }
+
     public class SaveScreen : ModuleBaseForm
     {
+        public SaveScreen() { CanNavigateNext = true; }
         public override bool SupportsSave { get { return true; } }
+        public override bool SupportsNavigate { get { return true; } }
     }
 
     internal class TestDecoder : IKeyDecoder
@@ -92,6 +106,40 @@ namespace UpdateClient.Tests
         }
 
         [Fact]
+        public void OptionAndPermissionChangesAreSentToTheKernelsGroup()
+        {
+            var manager = (Rallerel.Herkules.Kernel.Network.NetworkCommunicationsManager)Kernel.Instance.NetworkCommunicationsManager;
+            IPAddress group = IPAddress.Parse("239.255.42.99");
+            int port = 48000 + new Random().Next(1000);
+            using (UdpClient receiver = new UdpClient(port))
+            {
+                receiver.JoinMulticastGroup(group, IPAddress.Loopback);
+                receiver.Client.ReceiveTimeout = 5000;
+                manager.McastAddress = group;
+                manager.LocalIPAddr = IPAddress.Loopback;
+                manager.McastPort = port;
+                try
+                {
+                    Guid terminalId = Guid.NewGuid(), userId = Guid.NewGuid();
+                    IPEndPoint sender = null;
+                    ((Rallerel.Herkules.Kernel.Options.OptionManager)Kernel.Instance.OptionManager).SendOptionUpdatedMessage(Guid.NewGuid(), OptionType.TerminalOption, terminalId);
+                    NetworkMessage option = NetworkMessage.Parse(Encoding.ASCII.GetString(receiver.Receive(ref sender)));
+                    Assert.Equal(Rallerel.Herkules.Kernel.Options.OptionManager.NETWORK_MESSAGE_OPTIONSMANAGER_OPTIONUPDATED, option.MessageType);
+                    Assert.Equal(terminalId.ToString(), new NetworkMessageHelper(option).ReadBodyEntry("TerminalId"));
+
+                    ((Rallerel.Herkules.Kernel.Permissions.PermissionManager)Kernel.Instance.PermissionManager).SendPermissionSetUpdatedMessage(Guid.NewGuid(), PermissionObjectType.UserPermission, userId);
+                    NetworkMessage permission = NetworkMessage.Parse(Encoding.ASCII.GetString(receiver.Receive(ref sender)));
+                    Assert.Equal(Rallerel.Herkules.Kernel.Permissions.PermissionManager.NETWORK_MESSAGE_PERMISSIONMANAGER_PERMISSIONUPDATED, permission.MessageType);
+                    Assert.Equal(userId.ToString(), new NetworkMessageHelper(permission).ReadBodyEntry("UserId"));
+                }
+                finally
+                {
+                    manager.McastAddress = null;
+                }
+            }
+        }
+
+        [Fact]
         public void AFileIsHandedToTheHandlerOfItsExtension()
         {
             string opened = null;
@@ -131,6 +179,10 @@ namespace UpdateClient.Tests
             IToolBarManager toolBar = Kernel.Instance.GUIManager.ToolBarManager;
             toolBar.CreateTool(tool);
             toolBar.DefaultButtons.SaveButton = save;
+            TestTool first = new TestTool { Enabled = true }, next = new TestTool();
+            toolBar.NavigationButtons.NavigationToolBar = new TestToolBar();
+            toolBar.NavigationButtons.FirstButton = first;
+            toolBar.NavigationButtons.NextButton = next;
             DevExpressFormManager forms = new DevExpressFormManager(Kernel.Instance);
             if (Kernel.Instance.GUIManager.FormManager == null)
                 Kernel.Instance.AddFormManager(forms, Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.DevExpress);
@@ -144,14 +196,19 @@ namespace UpdateClient.Tests
                 Guid screenId = Guid.NewGuid();
                 current.OpenForm(screenId, new SaveScreen());
                 Assert.True(save.Enabled);
+                Assert.True(toolBar.NavigationButtons.NavigationToolBar.Visible);
+                Assert.True(next.Enabled);
+                Assert.False(first.Enabled);
                 current.CloseForm(screenId);
                 Assert.False(save.Enabled);
+                Assert.False(toolBar.NavigationButtons.NavigationToolBar.Visible);
             }
             finally
             {
                 modules.Modules.Remove(module.ModuleId);
                 toolBar.CreatedTools.Remove(tool.ToolId);
                 toolBar.DefaultButtons.SaveButton = null;
+                toolBar.NavigationButtons.NavigationToolBar = null;
             }
         }
 

@@ -140,6 +140,10 @@ namespace Rallerel.Herkules.Kernel.Options
                     msgHelper.AppendBodyEntry("UserId", LinkedId);
                     break;
             }
+            // Gesendet wird an die Multicast-Gruppe des Kernels, sobald sie eingestellt ist.
+            Network.NetworkCommunicationsManager network = (Network.NetworkCommunicationsManager)Kernel.Instance.NetworkCommunicationsManager;
+            if (network.McastAddress != null)
+                network.SendMulticastMessage(network.McastAddress, network.LocalIPAddr, network.McastPort, msgHelper.Message);
         }
         #endregion
         #region LoadingDataValues

@@ -1114,6 +1114,10 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                     _messsage.AppendBodyEntry("UserId", objectId);
                     break;
             }
+            // Gesendet wird an die Multicast-Gruppe des Kernels, sobald sie eingestellt ist.
+            Network.NetworkCommunicationsManager network = (Network.NetworkCommunicationsManager)Kernel.Instance.NetworkCommunicationsManager;
+            if (network.McastAddress != null)
+                network.SendMulticastMessage(network.McastAddress, network.LocalIPAddr, network.McastPort, _messsage.Message);
         }
     }
 }
