@@ -97,12 +97,13 @@ namespace UpdateClient.Tests
             finally
             {
                 manager.StopUnicasListener(port, IPAddress.Loopback);
-                manager.UnsubscribeFromMessageType("TESTNACHRICHT", handler);
             }
             NetworkMessage late = new NetworkMessage();
             late.MessageType = "TESTNACHRICHT";
             manager.SendUnicastMessage(IPAddress.Loopback, IPAddress.Loopback, port, late);
-            Assert.False(arrived.WaitOne(500));
+            bool lateArrived = arrived.WaitOne(500);
+            manager.UnsubscribeFromMessageType("TESTNACHRICHT", handler);
+            Assert.False(lateArrived);
         }
 
         [Fact]
@@ -131,6 +132,7 @@ namespace UpdateClient.Tests
                     NetworkMessage permission = NetworkMessage.Parse(Encoding.ASCII.GetString(receiver.Receive(ref sender)));
                     Assert.Equal(Rallerel.Herkules.Kernel.Permissions.PermissionManager.NETWORK_MESSAGE_PERMISSIONMANAGER_PERMISSIONUPDATED, permission.MessageType);
                     Assert.Equal(userId.ToString(), new NetworkMessageHelper(permission).ReadBodyEntry("UserId"));
+                    Assert.Equal("UserPermission", new NetworkMessageHelper(permission).ReadBodyEntry("PermissionObjectType"));
                 }
                 finally
                 {

@@ -1095,6 +1095,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             // own messages.
             _messsage.AppendHeaderEntry("PermissionManagerInstanceId", PermissionManagerInstanceId);
             _messsage.AppendBodyEntry("RightId", rightId);
+            _messsage.AppendBodyEntry("PermissionObjectType", objectType);
             // The body names the object id after its type (BranchId, ComputerId and so on).
             // Receivers read the key matching the type, as the handler does with ComputerId.
             switch (objectType) {
