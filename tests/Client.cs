@@ -57,8 +57,7 @@ namespace UpdateClient.Tests
         /// <summary>The test's own request to the licence server stand-in.</summary>
         public void Authorize(string serial)
         {
-            using (WebClient web = new WebClient())
-                web.UploadString("http://127.0.0.1:" + Port + "/authorize?serial=" + serial, "");
+            Service.Authorize(serial);
         }
 
         public DownloadJobRow Job

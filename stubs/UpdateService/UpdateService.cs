@@ -4,8 +4,9 @@
 //   mono UpdateService.exe <port> <catalog folder>     listens on http://127.0.0.1:<port>/
 // Catalog: <catalog>/<program id>/index.txt, one package a line: "<version> <file>", e.g.
 // "52.11.5000.0 V52R11.zip", the package files beside it.
-// It is a licence (maintenance contract) server: every serial is unauthorized until a request
-// "POST /authorize?serial=<serial>" authorizes it. It hands out no licence keys. Registered
+// It is a licence (maintenance contract) server: the exe answers "not authorized" for every serial;
+// only a test's own in-process call of Authorize(serial) on its instance authorizes one. It hands
+// out no licence keys. Registered
 // installation ids and reported critical events are appended to <catalog>/service.log.
 using System;
 using System.Collections.Generic;
@@ -52,6 +53,13 @@ namespace UpdateService
             thread.Start();
         }
 
+        /// <summary>A test's own call: the serial has a maintenance contract from now on.</summary>
+        public void Authorize(string serial)
+        {
+            lock (authorized)
+                authorized.Add(serial);
+        }
+
         public void Stop()
         {
             listener.Stop();
@@ -94,13 +102,7 @@ namespace UpdateService
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath;
-            if (request.HttpMethod == "POST" && path == "/authorize")
-            {
-                lock (authorized)
-                    authorized.Add(request.QueryString["serial"]);
-                Write(context.Response, "text/plain", Encoding.UTF8.GetBytes("authorized"));
-            }
-            else if (request.HttpMethod == "POST")
+            if (request.HttpMethod == "POST")
             {
                 XElement call = XDocument.Load(request.InputStream).Root.Element(Soap + "Body").Elements().First();
                 XElement result = Answer(call);
