@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace UpdateClient.Tests
     public class HostTests
     {
         [Fact]
-        public void HostStartsHiddenRefusesASecondCopyAndExitEndsIt()
+        public void HostStartsHiddenRefusesASecondCopyRestartsAChangedPluginAndExitEndsIt()
         {
             string dir = Output.CopyToScratch();
             Process host = Output.StartHost(dir, "");
@@ -25,6 +26,12 @@ namespace UpdateClient.Tests
                 Assert.True(Output.WaitFor(() => Output.Read(log).Contains("Anwendung läuft bereits"), 30), "second copy not refused");
                 second.Kill();
                 second.WaitForExit();
+
+                string pluginLog = Path.Combine(dir, "Applications", "UpdLogFile.log");
+                Assert.True(Output.WaitFor(() => File.Exists(pluginLog) && Output.Read(pluginLog).Contains("Application Hide"), 30), "the plug-in did not start");
+                int started = Regex.Matches(Output.Read(pluginLog), "Application Hide").Count;
+                File.SetLastWriteTime(Path.Combine(dir, "Applications", "TraceTool.dll"), DateTime.Now);
+                Assert.True(Output.WaitFor(() => Regex.Matches(Output.Read(pluginLog), "Application Hide").Count > started, 60), "the plug-in did not restart after its folder changed");
 
                 Process exit = Output.StartHost(dir, "/exit");
                 Assert.True(exit.WaitForExit(30000));

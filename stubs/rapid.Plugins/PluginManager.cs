@@ -1,5 +1,8 @@
 // Stand-in for rapid.Plugins, the plug-in loader that UpdateClient.exe uses and that no registry
-// serves. Only the members that the project calls; everything is loaded into the current AppDomain.
+// serves. Only the members that the project calls. Each load of the plug-in folder goes into an
+// AppDomain of its own, so a reloaded plug-in starts with fresh static state. The domain of the
+// previous load is left loaded, not unloaded: under Mono, AppDomain.Unload of a domain whose Windows
+// Forms showed a tray icon (NotifyIcon) hangs in, or crashes the process from, its finalizers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,8 +18,14 @@ namespace rapid.Plugins
     }
 
     /// <summary>A plug-in application that the host creates, starts and stops.</summary>
-    public abstract class PluginApplication
+    public abstract class PluginApplication : MarshalByRefObject
     {
+        /// <summary>The host holds the plug-in across domains for as long as it runs.</summary>
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         /// <summary>The plug-in folder, set by the host.</summary>
         public string BasePath { get; set; }
 
@@ -29,7 +38,7 @@ namespace rapid.Plugins
     public class PluginManager
     {
         private readonly string folder;
-        private readonly List<Assembly> assemblies = new List<Assembly>();
+        private PluginLoader loader;
         private FileSystemWatcher watcher;
 
         public PluginManager(string folder, bool autoReload)
@@ -81,39 +90,71 @@ namespace rapid.Plugins
             string ext = Path.GetExtension(e.FullPath).ToLowerInvariant();
             if (ext != ".dll" && ext != ".exe")
                 return;
-            if (UnloadingAppdomains != null)
-                UnloadingAppdomains(this, EventArgs.Empty);
-            Load();
+            lock (folder)
+            {
+                if (UnloadingAppdomains != null)
+                    UnloadingAppdomains(this, EventArgs.Empty);
+                Load();
+            }
         }
 
+        /// <summary>Loads the folder into a new domain; the plug-ins of the previous one are stopped by the host.</summary>
         private void Load()
         {
-            lock (assemblies)
-            {
-                assemblies.Clear();
-                if (Directory.Exists(FolderPath))
-                {
-                    foreach (string file in Directory.GetFiles(FolderPath))
-                    {
-                        string ext = Path.GetExtension(file).ToLowerInvariant();
-                        if (ext != ".dll" && ext != ".exe")
-                            continue;
-                        try
-                        {
-                            assemblies.Add(Assembly.LoadFrom(file));
-                        }
-                        catch (BadImageFormatException)
-                        {
-                            // not a .NET assembly
-                        }
-                    }
-                }
-            }
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+            setup.PrivateBinPath = folder;
+            setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            AppDomain domain = AppDomain.CreateDomain("Plugins " + folder, null, setup);
+            loader = (PluginLoader)domain.CreateInstanceAndUnwrap(typeof(PluginLoader).Assembly.FullName, typeof(PluginLoader).FullName);
+            loader.Load(FolderPath);
             if (PluginsReloaded != null)
                 PluginsReloaded(this, EventArgs.Empty);
         }
 
         /// <summary>Full names of the loaded non-abstract classes that derive from the named type.</summary>
+        public string[] GetSubclasses(string baseTypeName)
+        {
+            return loader.GetSubclasses(baseTypeName);
+        }
+
+        /// <summary>Creates the class in the plug-ins' domain; a PluginApplication comes back as a proxy.</summary>
+        public object CreateInstance(string typeName, BindingFlags flags, object[] args)
+        {
+            return loader.CreateInstance(typeName, flags, args);
+        }
+    }
+
+    /// <summary>Loads the plug-in assemblies inside the plug-ins' domain and creates their classes there.</summary>
+    public class PluginLoader : MarshalByRefObject
+    {
+        private readonly List<Assembly> assemblies = new List<Assembly>();
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        public void Load(string folderPath)
+        {
+            if (!Directory.Exists(folderPath))
+                return;
+            foreach (string file in Directory.GetFiles(folderPath))
+            {
+                string ext = Path.GetExtension(file).ToLowerInvariant();
+                if (ext != ".dll" && ext != ".exe")
+                    continue;
+                try
+                {
+                    assemblies.Add(Assembly.LoadFrom(file));
+                }
+                catch (BadImageFormatException)
+                {
+                    // not a .NET assembly
+                }
+            }
+        }
+
         public string[] GetSubclasses(string baseTypeName)
         {
             List<string> names = new List<string>();
@@ -148,19 +189,16 @@ namespace rapid.Plugins
         private IEnumerable<Type> LoadedTypes()
         {
             List<Type> types = new List<Type>();
-            lock (assemblies)
+            foreach (Assembly assembly in assemblies)
             {
-                foreach (Assembly assembly in assemblies)
+                try
                 {
-                    try
-                    {
-                        types.AddRange(assembly.GetTypes());
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        foreach (Type t in ex.Types)
-                            if (t != null) types.Add(t);
-                    }
+                    types.AddRange(assembly.GetTypes());
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    foreach (Type t in ex.Types)
+                        if (t != null) types.Add(t);
                 }
             }
             return types;
