@@ -30,10 +30,12 @@ namespace UpdateClient.Tests
                 applicationPath = Path.GetDirectoryName(installation);
                 foreach (string file in Directory.GetFiles(ModuleTests.ModuleFolder))
                     File.Copy(file, Path.Combine(applicationPath, "Module", Path.GetFileName(file)), true);
-                Assert.NotNull(Forms.ConfigurationForm);
-                module = UpdateClientManager.GetModuleByProgramId(DbAccess.Program.GetApplications()[0].ApplicationId);
+                // VM2000 configured with a check due in the minute the GUI starts.
+                module = UpdateClientManager.LoadAllProgramModulesAndRegister(DongleListManager.DongleInformationList).Find(m => m.Name == "VM2000");
                 settingsId = DbAccess.Program.GetApplicationSettingsByApplicationId(module.ApplicationId)[0].SettingsId;
-                DbAccess.Program.ChangeApplicationInstallationPath(module.ApplicationId, settingsId, installation);
+                ScheduleNow();
+                Rallerel.Bl.UpdateClient.FormMgr.Formmanager.Mainform.Instance = null;
+                Assert.NotNull(Forms.ConfigurationForm);
                 UpdateClientManager.RefreshProgramVersions();
             }
             ((Rallerel.Herkules.Kernel.ApplicationEnvironment)Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment).ApplicationPath = applicationPath;
@@ -74,7 +76,12 @@ namespace UpdateClient.Tests
             form.ProgramId = module.ApplicationId;
             form.SettingsId = settingsId;
             form.InstallationPath = Path.Combine(applicationPath, "fehlt");
-            Assert.Equal("Hinweis", Handle(form, "btnOk_Click"));
+            form.DialogResult = DialogResult.None;
+            Control ok = (Control)form.GetType().GetField("btnOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.Equal("Hinweis", string.Join("|", Dialogs.Answer(() => click.Invoke(ok, new object[] { EventArgs.Empty }))));
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Assert.Equal(Path.Combine(applicationPath, "fehlt"), form.InstallationPath);
 
             form.InstallationPath = installation;
             form.SelectedTimeObjectValue = (int)DayOfWeek.Tuesday;
@@ -115,28 +122,72 @@ namespace UpdateClient.Tests
         }
 
         [Fact]
-        public void TheAdminPasswordIsChangedAndLogsIn()
+        public void TheDefaultAdminPasswordLogsInAndIsChanged()
         {
             Start();
-            AdminLoginRow admin = DbAccess.Settings.GetAdminLogin();
-            DbAccess.Settings.ChangeAdminLogin(admin.AdminLoginId, EncDecUserAccountPassword.Encrypt("alt", UserAccountManager.DecryptRjandaelPassword("ENCRYPTED_KEY_PLACEHOLDER")));
+            const string defaultPassword = "DEFAULT_ADMIN_PASSWORD_PLACEHOLDER";
+            Login("falsch", false);
+            Login(defaultPassword, true);
 
             AdminPasswordConfigurationForm change = Forms.ChangePasswordDialog;
             Assert.Equal("Falsche Eingabe!", Handle(change, "btnOk_Click"));
-            Type(change, "txtPassword", "alt");
+            Type(change, "txtPassword", defaultPassword);
             Type(change, "txtNewPassword", "neu");
             Type(change, "txtNewPasswordConfirm", "neu");
             Assert.Equal("Information", Handle(change, "btnOk_Click"));
 
+            Login(defaultPassword, false);
+            Login("neu", true);
+        }
+
+        private static void Login(string password, bool accepted)
+        {
             using (AdminLogin login = new AdminLogin())
             {
-                Type(login, "txtPassword", "alt");
-                Assert.Equal("Falsches Passwort!", Handle(login, "btnOk_Click"));
-                Assert.Equal(DialogResult.No, login.DialogResult);
-                Type(login, "txtPassword", "neu");
-                Handle(login, "btnOk_Click");
-                Assert.Equal(DialogResult.Yes, login.DialogResult);
+                Type(login, "txtPassword", password);
+                Assert.Equal(accepted ? "" : "Falsches Passwort!", Handle(login, "btnOk_Click"));
+                Assert.Equal(accepted ? DialogResult.Yes : DialogResult.No, login.DialogResult);
             }
+        }
+
+        /// <summary>Choosing the menu item of an open dialog again brings it to the front; the client goes on.</summary>
+        [Fact]
+        public void ASecondOpenOfAnOpenDialogLeavesTheClientRunning()
+        {
+            Start();
+            MethodInfo menu = typeof(MainConfigurationForm).GetMethod("mnuReminder_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            Exception second = null;
+            bool open = false;
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                open = Forms.ChangeReminderTimeIntervalDialog.Visible;
+                try
+                {
+                    menu.Invoke(Forms.ConfigurationForm, new object[] { null, EventArgs.Empty });
+                }
+                catch (Exception ex)
+                {
+                    second = ex;
+                }
+                Forms.ChangeReminderTimeIntervalDialog.DialogResult = DialogResult.Cancel;
+            };
+            timer.Start();
+            menu.Invoke(Forms.ConfigurationForm, new object[] { null, EventArgs.Empty });
+            timer.Dispose();
+            Assert.True(open);
+            Assert.Null(second);
+        }
+
+        /// <summary>The check scheduled for the minute the GUI started ran (Start schedules it).</summary>
+        [Fact]
+        public void ACheckDueAtStartRuns()
+        {
+            Start();
+            string history = Path.Combine(applicationPath, Statusmanager.HistoryFileName);
+            Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Stelle Updateanfrage"), 30));
         }
 
         /// <summary>The update cycle from the scheduled check to the new version, as the running program does it.</summary>
@@ -163,8 +214,7 @@ namespace UpdateClient.Tests
                 Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Sie sind nicht autorisiert"), 30));
                 Assert.Null(DbAccess.Download.GetDownloadJobByApplicationSettingsIds(module.ApplicationId, settingsId));
 
-                using (System.Net.WebClient web = new System.Net.WebClient())
-                    web.UploadString("http://127.0.0.1:" + Client.Port + "/authorize?serial=4711", "");
+                service.Authorize("4711");
                 List<string> dialogs = Dialogs.Answer(delegate
                 {
                     ScheduleNow();

@@ -123,6 +123,7 @@ namespace Rallerel.Bl.UpdateClient
                 {
                     Statusmanager.AddVerlaufsItem("Die Installation von " + module.Name + " ist fehlgeschlagen");
                 }
+                Statusmanager.SaveHistory();
             }
             catch (Exception ex)
             {

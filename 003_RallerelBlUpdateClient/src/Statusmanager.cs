@@ -52,7 +52,7 @@ namespace Rallerel.Bl.UpdateClient
         private static void CheckConnectionTime()
         {
             ConnectionInfo info = ConnectionManager.ConnInfo;
-            if (info.AutomaticBuildUp && !connectionOpendForAlongTimeSent && DateTime.Now - info.BuildUpTime > MaxConnectionTime)
+            if (info.AutomaticBuildUp && !connectionOpendForAlongTimeSent && info.BuildUpTime != DateTime.MinValue && DateTime.Now - info.BuildUpTime > MaxConnectionTime)
             {
                 connectionOpendForAlongTimeSent = true;
                 try

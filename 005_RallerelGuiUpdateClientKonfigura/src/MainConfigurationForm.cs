@@ -69,12 +69,17 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
 
         public void ChangeProgressStatus(Guid settingsId, int progressPercentage)
         {
-            OnUiThread(delegate
+            MethodInvoker action = delegate
             {
                 ListViewItem item = FindItem(settingsId);
                 if (item != null)
                     item.SubItems[5].Text = progressPercentage + " %";
-            });
+            };
+            // Der Fortschritt wird ohne Warten an den UI-Thread gegeben, damit er den Download nicht aufhält.
+            if (InvokeRequired && IsHandleCreated)
+                BeginInvoke(action);
+            else
+                action();
         }
 
         public void ShowPopupMessage(int timeout, string title, string text)
@@ -209,6 +214,8 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                 case Status.ReadyToInstall: return "Bereit zur Installation";
                 case Status.Installation: return "Wird installiert";
                 case Status.Completed: return "Installiert";
+                case Status.Installed: return "Installiert";
+                case Status.up_to_date: return "Aktuell";
                 default: return "";
             }
         }

@@ -577,7 +577,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
 			// 
 			// btnOk
 			// 
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnOk.Location = new System.Drawing.Point(9, 5);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(79, 25);

@@ -104,8 +104,6 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                         UpdateClientManager.LoadAllProgramModulesAndRegister(DongleListManager.DongleInformationList);
                         UpdateClientManager.RefreshProgramVersions();
 
-                        UpdateManager.UpdateCheck.StartTimer();
-
                         // InstallationReminder einschalten.
                         List<Rallerel.Dal.IUpdateClient.UpdateClient.InstallationReminderRow> reminders = Rallerel.Bl.UpdateClient.DbAccess.Settings.GetInstallationReminders();
 
@@ -150,7 +148,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
 
                         Rallerel.Dal.IUpdateClient.UpdateClient.AdminLoginRow adminLogin = Rallerel.Bl.UpdateClient.DbAccess.Settings.GetAdminLogin();
                         if (adminLogin == null)
-                            Rallerel.Bl.UpdateClient.DbAccess.Settings.InsertAdminLoginPassword("DEFAULT_ADMIN_PASSWORD_PLACEHOLDER");
+                            Rallerel.Bl.UpdateClient.DbAccess.Settings.InsertAdminLoginPassword(EncDecUserAccountPassword.Encrypt("DEFAULT_ADMIN_PASSWORD_PLACEHOLDER", UserAccountManager.DecryptRjandaelPassword("ENCRYPTED_KEY_PLACEHOLDER")));
 
                         _ConfigurationForm.OnInstallPackageClicked += new OnInstallPackageClicked(_ConfigurationForm_OnInstallPackageClicked);
                         _ConfigurationForm.OnChangeAdminPasswordClicked += new OnChangeAdminPasswordClicked(_ConfigurationForm_OnChangeAdminPasswordClicked);
@@ -160,6 +158,8 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                         // The form is registered as the shared main form only after its handlers
                         // have been attached.
                         Rallerel.Bl.UpdateClient.FormMgr.Formmanager.Mainform.Instance = _ConfigurationForm;
+                        // Der Timer startet erst mit registriertem Hauptformular, damit eine sofort fällige Prüfung es findet.
+                        UpdateManager.UpdateCheck.StartTimer();
 
                         // Programm wird gestartet, nachdem alle Settings geprüft wurden
                         _ConfigurationForm.WindowState = FormWindowState.Minimized;
@@ -399,14 +399,20 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                     ChangeReminderTimeIntervalDialog.TimeInterval = reminders[0].TimeInterval;
                 }
             }
-            ChangeReminderTimeIntervalDialog.ShowDialog();
+            if (ChangeReminderTimeIntervalDialog.Visible)
+                ChangeReminderTimeIntervalDialog.BringToFront();
+            else
+                ChangeReminderTimeIntervalDialog.ShowDialog();
         }
 
 
         private static void _ConfigurationForm_OnChangeAdminPasswordClicked(object sender, EventArgs ea)
         {
             AdminPasswordConfigurationForm pDlg = ChangePasswordDialog;
-            pDlg.ShowDialog();
+            if (pDlg.Visible)
+                pDlg.BringToFront();
+            else
+                pDlg.ShowDialog();
         }
 
         #region Refresh

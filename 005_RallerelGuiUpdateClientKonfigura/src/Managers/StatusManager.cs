@@ -30,7 +30,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                 if (asRow != null && djt != null)
                 {
                     Forms.ConfigurationForm.ChangeProgramStatus(programId, settingsId, Status.UpdateAvailable, UpdateManager.GetVersionNumber(currentVersion), UpdateManager.GetVersionNumber(destinationVersion), "0");
-                    Forms.ConfigurationForm.notifyIcoUpdateClient.ShowBalloonTip(3000, "Updateclient Information", "Ein neues Update für " + ar.Name + " steht zum herunter laden bereit!\nKlicken Sie hier um das Update jetzt herunter zu laden\noder mit der rechten Maustaste auf das Updateclientsymbol und auf die Schaltfläche \"Updates jetzt herunterladen\".", ToolTipIcon.Info);
+                    Forms.ConfigurationForm.ShowPopupMessage(3000, "Updateclient Information", "Ein neues Update für " + ar.Name + " steht zum herunter laden bereit!\nKlicken Sie hier um das Update jetzt herunter zu laden\noder mit der rechten Maustaste auf das Updateclientsymbol und auf die Schaltfläche \"Updates jetzt herunterladen\".");
 
                     // Removing before adding keeps exactly one click handler attached even when
                     // this runs for several programs in a row, so one click starts the download
@@ -64,12 +64,12 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
 
         public void NoMaintainceContractFound(System.Guid programId, string programName)
         {
-            Forms.ConfigurationForm.notifyIcoUpdateClient.ShowBalloonTip(3000, "Updateclient Information", "Leider besteht für die Seriennummer des Programms " + programName + " keine Berechtigung Updates herunterzuladen.\n\nSollte das Problem weiterhin auftreten, wenden Sie sich bitte an Musterfirma AG.", ToolTipIcon.Info);
+            Forms.ConfigurationForm.ShowPopupMessage(3000, "Updateclient Information", "Leider besteht für die Seriennummer des Programms " + programName + " keine Berechtigung Updates herunterzuladen.\n\nSollte das Problem weiterhin auftreten, wenden Sie sich bitte an Musterfirma AG.");
         }
 
         public void NoDongleFound(System.Guid programId, string programName)
         {
-            Forms.ConfigurationForm.notifyIcoUpdateClient.ShowBalloonTip(3000, "Updateclient Information", "Es wurde kein gültiges Kopierschutzmodul für das Programm "+programName+" gefunden.\nUpdates sind ohne Kopierschutzmodul nicht möglich.\nPrüfen Sie, ob das Kopierschutzmodul richtig am Computer steckt und er eingeschaltet ist.", ToolTipIcon.Info);
+            Forms.ConfigurationForm.ShowPopupMessage(3000, "Updateclient Information", "Es wurde kein gültiges Kopierschutzmodul für das Programm "+programName+" gefunden.\nUpdates sind ohne Kopierschutzmodul nicht möglich.\nPrüfen Sie, ob das Kopierschutzmodul richtig am Computer steckt und er eingeschaltet ist.");
         }
 
         /// <summary>
