@@ -16,32 +16,33 @@ namespace UpdateClient.Tests
     public class DesignsTests
     {
         [Fact]
-        public void FormManagerOpensAndClosesAModuleScreen()
+        public void MdiScreensAreAskedOnceAndAClosedScreenIsNoLongerActive()
         {
             DevExpressFormManager manager = new DevExpressFormManager(Kernel.Instance);
             if (Kernel.Instance.GUIManager.FormManager == null)
                 Kernel.Instance.AddFormManager(manager, DisplayType.DevExpress);
-            manager.FormStyle = FormStyle.SdiStyle;
-            manager.SdiParentControl = new Panel();
-            int changes = 0;
-            manager.OnActiveFormChanged += delegate { changes++; };
-            TestScreen screen = new TestScreen();
-            int closing = 0;
-            screen.OnFormClosing += delegate { closing++; };
-            Guid id = Guid.NewGuid();
+            using (Form parent = new Form())
+            {
+                parent.IsMdiContainer = true;
+                parent.Show();
+                manager.FormStyle = FormStyle.MdiStyle;
+                manager.MdiParentForm = parent;
+                TestScreen first = new TestScreen();
+                int closing = 0;
+                first.OnFormClosing += delegate { closing++; };
+                Guid id = Guid.NewGuid();
+                manager.OpenForm(id, first);
+                Assert.True(manager.CloseForm(id));
+                Application.DoEvents();
+                Assert.Equal(1, closing);
+                Assert.False(manager.CloseForm(id));
 
-            Assert.True(manager.OpenForm(id, screen));
-            Assert.Same(screen, manager.ActiveForm);
-            Assert.Same(screen, manager.SdiParentControl.Controls[0]);
-            Assert.True(changes > 0);
-
-            changes = 0;
-            Assert.True(manager.CloseForm(id));
-            Assert.Null(manager.ActiveForm);
-            Assert.Equal(1, changes);
-            Assert.Equal(1, closing);
-            Assert.Empty(manager.SdiParentControl.Controls);
-            Assert.False(manager.CloseForm(id));
+                TestScreen second = new TestScreen();
+                manager.OpenForm(Guid.NewGuid(), second);
+                Assert.Same(second, manager.ActiveForm);
+                ((Form)second.Parent).Close();
+                Assert.Null(manager.ActiveForm);
+            }
         }
     }
 }

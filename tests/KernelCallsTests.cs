@@ -141,6 +141,52 @@ namespace UpdateClient.Tests
             }
         }
 
+        /// <summary>A terminal's deny answers at that terminal; the stored default stays as it was.</summary>
+        [Fact]
+        public void APermissionCheckLeavesTheStoredSetsAsTheyWere()
+        {
+            var permissions = (Rallerel.Herkules.Kernel.Permissions.PermissionManager)Kernel.Instance.PermissionManager;
+            var environment = (Rallerel.Herkules.Kernel.ApplicationEnvironment)Kernel.Instance.ApplicationEnvironment;
+            Right right = new Right(Guid.NewGuid(), "Buchen", Guid.NewGuid(), "");
+            permissions.RegisterRight(right, new PermissionSet(right, true, false), Guid.Empty);
+            Guid terminalId = Guid.NewGuid();
+            permissions.SetPermissionValues(right.RightId, terminalId, PermissionObjectType.TerminalPermission, new PermissionSet(right, false, true), false);
+            try
+            {
+                environment.ActiveTerminal = new Rallerel.Herkules.SharedInterfaces.Kernel.Terminal(terminalId, "Kasse 1");
+                Assert.True(permissions.CheckPermission(right.RightId).Deny);
+                Assert.True(((PermissionSet)permissions.DefaultPermissions[right.RightId]).Allow);
+            }
+            finally
+            {
+                environment.ActiveTerminal = null;
+            }
+        }
+
+        [Fact]
+        public void LoadingAndStoringPermissionsReportTheirEndOnce()
+        {
+            var permissions = (Rallerel.Herkules.Kernel.Permissions.PermissionManager)Kernel.Instance.PermissionManager;
+            int finished = 0;
+            EventHandler count = delegate { finished++; };
+            permissions.OnFinishedLoadingDataValues += count;
+            permissions.OnFinishedStoringDataValues += count;
+            try
+            {
+                permissions.LoadingDataValues = true;
+                permissions.StoringDataValues = true;
+                Assert.Equal(0, finished);
+                permissions.LoadingDataValues = false;
+                permissions.StoringDataValues = false;
+                Assert.Equal(2, finished);
+            }
+            finally
+            {
+                permissions.OnFinishedLoadingDataValues -= count;
+                permissions.OnFinishedStoringDataValues -= count;
+            }
+        }
+
         [Fact]
         public void AFileIsHandedToTheHandlerOfItsExtension()
         {

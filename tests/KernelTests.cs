@@ -54,6 +54,10 @@ namespace UpdateClient.Tests
                 names.Add(module.ModuleName);
             Assert.Contains("Template", names);
             Assert.Contains("POS", names);
+
+            // Loading again adds no second copy of a module already loaded.
+            manager.LoadModules();
+            Assert.Equal(names.Count, manager.Modules.Count);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Rallerel.Herkules.SharedInterfaces.Barcodes;
 using Rallerel.Herkules.SharedInterfaces.ErrorSys;
+using Rallerel.Herkules.SharedInterfaces.EventCollections;
 using Rallerel.Herkules.SharedInterfaces.GUI;
 using Rallerel.Herkules.SharedInterfaces.Scripting;
 using Rallerel.RisVersion;
@@ -62,6 +63,24 @@ namespace UpdateClient.Tests
             Assert.Equal("Datei", fromFile.GetType().GetMethod("Name").Invoke(fromFile, null));
 
             Assert.ThrowsAny<Exception>(() => compiler.CreateAssemblyFromSource("public class Kaputt { int x = ; }", ScriptingLanguage.CSharp));
+
+            // A host compiles its scripts one after another.
+            for (int i = 0; i < 4; i++)
+                Assert.NotNull(compiler.CreateAssemblyFromSource("public class Weiteres" + i + " { }", ScriptingLanguage.CSharp));
+        }
+
+        [Fact]
+        public void AnEventListReportsEachRemovalOnce()
+        {
+            EventArrayList list = new EventArrayList();
+            int removing = 0;
+            list.OnValueRemoving += delegate { removing++; };
+            list.Add("a");
+            list.Add("b");
+            list.Remove("a");
+            list.RemoveAt(0);
+            Assert.Equal(2, removing);
+            Assert.Empty(list);
         }
 
         [Fact]

@@ -356,6 +356,8 @@ namespace Rallerel.Herkules.Designs
 
 		private void CloseFormDelegateMethod(MDIChildForm childForm)
 		{
+			// CloseForm has asked the screens already.
+			childForm.ClosingAsked = true;
 			childForm.Close();
 		}
 
@@ -374,6 +376,9 @@ namespace Rallerel.Herkules.Designs
 					// any other control throws here.
 					ModuleBaseForm loadedform = (ModuleBaseForm)ctrl;
 					loadedform.RaiseOnClose();
+					// A screen closed with its window's close box is no longer the active one.
+					if (ActiveForm == loadedform)
+						ActiveForm = null;
 				}
 				Forms.Remove(childForm.FormID);
 			}

@@ -12,6 +12,11 @@ namespace Rallerel.Herkules.Designs
 	{
         private Guid gFormId;
 
+        /// <summary>
+        /// Set by the form manager when it has already asked the screens before closing the window.
+        /// </summary>
+        internal bool ClosingAsked;
+
 
 		/// <summary>
 		/// Required designer variable.
@@ -79,6 +84,8 @@ namespace Rallerel.Herkules.Designs
 
         private void MDIChildForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (ClosingAsked)
+                return;
             foreach (Object ctrl in base.Controls)
             {
                 // Matches only types whose direct base is ModuleBaseForm; a module deriving

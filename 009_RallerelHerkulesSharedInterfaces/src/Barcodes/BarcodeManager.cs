@@ -62,9 +62,9 @@ namespace Rallerel.Herkules.SharedInterfaces.Barcodes
 			return int.Parse(GetModulo10CheckSumm(barcode));
 		}
 		/// <summary>
-		/// Modulo-10 check digit: digits at odd 1-based positions weigh 1, even ones 3. Example
-		/// "1234567": 1+6+3+12+5+18+7=52, 52%10=2, 10-2=8. A non-digit throws FormatException; an
-		/// empty string returns "0".
+		/// Modulo-10 check digit: counted from the right, the last digit weighs 3, the one before
+		/// it 1, and so on (EAN-8 and EAN-13 alike). Example "1234567": 3+2+9+4+15+6+21=60,
+		/// 60%10=0, so 0. A non-digit throws FormatException; an empty string returns "0".
 		/// </summary>
 		public static string GetModulo10CheckSumm(string barcode)
 		{

@@ -33,8 +33,10 @@ namespace Rallerel.Herkules.SharedInterfaces.EventCollections
 			if (this.OnValueRemoving  != null) 
 				this.OnValueRemoving(this, new CollectionEventArgs(obj));
 
-			//Base Methode Aufruf
-			base.Remove(obj);
+			//Base Methode Aufruf; base.Remove ginge über das überschriebene RemoveAt und meldete ein zweites Mal
+			int index = IndexOf(obj);
+			if (index >= 0)
+				base.RemoveAt(index);
 		}
 
 		/// <summary>

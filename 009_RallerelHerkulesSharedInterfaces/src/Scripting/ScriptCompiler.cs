@@ -205,6 +205,9 @@ namespace Rallerel.Herkules.SharedInterfaces.Scripting
 			//Search for duplicate entries
 			for (int i = resources.Count-1; i >= 0; i--)
 			{
+				// Removals below can shorten the list past i.
+				if (i >= resources.Count)
+					continue;
 				string strFile = (string) resources[i];
 				int nCount = 0;
 				for (int j = resources.Count-1; j >= 0 ; j--)

@@ -76,7 +76,7 @@ namespace Rallerel.Herkules.Kernel.Modules
 			}
 			foreach (Type type in assembly.GetTypes())
 			{
-				if (type.IsPublic && type.IsClass && !type.IsAbstract && type.IsSubclassOf(typeof(ModuleBase)))
+				if (type.IsPublic && type.IsClass && !type.IsAbstract && type.IsSubclassOf(typeof(ModuleBase)) && !IsLoaded(type))
 				{
 					ModuleBase module = (ModuleBase)Activator.CreateInstance(type);
 					if ((module.ModuleType & ModuleTypes) != 0 && !Modules.ContainsKey(module.ModuleId))
@@ -88,6 +88,19 @@ namespace Rallerel.Herkules.Kernel.Modules
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Ein Modul dieser Klasse ist schon geladen (auch aus einer anderen Kopie der Datei).
+		/// </summary>
+		private bool IsLoaded(Type type)
+		{
+			foreach (ModuleBase module in Modules.Values)
+			{
+				if (module.GetType().AssemblyQualifiedName == type.AssemblyQualifiedName)
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>

@@ -183,7 +183,8 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             PermissionSet v = new PermissionSet(this[rightId], false, false);
             bool deny = false;
             if (DefaultPermissions.ContainsKey(rightId)) {
-                v = (PermissionSet)DefaultPermissions[rightId];
+                PermissionSet d = (PermissionSet)DefaultPermissions[rightId];
+                v = new PermissionSet(d.Right, d.Allow, d.Deny);
             }
             #region Prüfung des BenutzerRecht
             if (Kernel.Instance.ApplicationEnvironment.ActiveUser != null) {
@@ -193,7 +194,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                 // levels count.
                 PermissionSet p = CheckUserPermission(rightId, Kernel.Instance.ApplicationEnvironment.ActiveUser.UserId);
                 if (p != null) {
-                    v = p;
+                    v = new PermissionSet(p.Right, p.Allow, p.Deny);
                 }
                 // A user-level Deny stops evaluation here. Group settings are looked at only when
                 // the user has no explicit deny.
@@ -284,8 +285,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             }
             #endregion
 
-            // The caller gets v. It may be the instance stored in DefaultPermissions or in a
-            // per-object collection, not a copy.
+            // The caller gets v, a copy: the stored default and user sets stay as they were.
             return v;
         }
 
@@ -560,13 +560,12 @@ using Rallerel.Herkules.SharedInterfaces.Network;
 
         public bool LoadingDataValues {
             get { return _loadingDataValues; }
-            // Setting true raises the started event when it has a subscriber. Otherwise control
-            // falls to the finished branch.
+            // Setting true raises the started event, setting false the finished event.
             set {
                 _loadingDataValues = value;
                 if (value && OnStartedLoadingDataValues != null) {
                     OnStartedLoadingDataValues(this, new EventArgs());
-                } else {
+                } else if (!value) {
                     if (OnFinishedLoadingDataValues != null) {
                         OnFinishedLoadingDataValues(this, new EventArgs());
                     }
@@ -581,7 +580,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                 _storingDataValues = value;
                 if (value && OnStartedStoringDataValues != null) {
                     OnStartedStoringDataValues(this, new EventArgs());
-                } else {
+                } else if (!value) {
                     if (OnFinishedStoringDataValues != null) {
                         OnFinishedStoringDataValues(this, new EventArgs());
                     }
