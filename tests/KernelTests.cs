@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Rallerel.Herkules.Kernel.Modules;
 using Rallerel.Herkules.SharedInterfaces.Modules;
+using Rallerel.Herkules.SharedInterfaces.ErrorSys;
 using Xunit;
 using Kernel = Rallerel.Herkules.Kernel.Kernel;
 
@@ -110,12 +111,14 @@ namespace UpdateClient.Tests
         }
 
         [Fact]
-        public void ExceptionManagerWritesTheReportIntoLogPath()
+        public void AnExceptionWithBugReportSetLeavesAReportWithItsCallStackAndAScreenshot()
         {
             string dir = Path.Combine(Output.Scratch(), "Bugs");
             var manager = Kernel.Instance.ExceptionManager;
             manager.DisplayDialog = false;
             manager.LogPath = dir;
+            manager.LogToBugReport = true;
+            manager.TakeScreenshot = true;
             try
             {
                 throw new InvalidOperationException("Testfehler im Kernel");
@@ -124,10 +127,14 @@ namespace UpdateClient.Tests
             {
                 manager.ShowException(ex);
             }
-            string report = File.ReadAllText(Path.Combine(dir, manager.LogFileName));
-            Assert.Contains("Exception Message   : Testfehler im Kernel", report);
-            Assert.Contains("System.InvalidOperationException", report);
-            Assert.Contains("----- Stack Trace", report);
+            finally
+            {
+                manager.LogToBugReport = false;
+            }
+            BugReport report = BugReport.LoadFromXml(Assert.Single(Directory.GetFiles(dir, "*" + manager.LogBugReportExt)));
+            Assert.Equal("Testfehler im Kernel", report.Header.ErrorText);
+            Assert.Contains(report.Callstack, frame => frame.FunctionName.EndsWith("KernelTests.AnExceptionWithBugReportSetLeavesAReportWithItsCallStackAndAScreenshot"));
+            Assert.True(File.Exists(Assert.Single(report.ScreenShots).FileName));
         }
     }
 }

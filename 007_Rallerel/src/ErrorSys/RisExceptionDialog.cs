@@ -17,6 +17,7 @@ namespace Rallerel.ErrorSys
 		private Button[] buttons = { new Button(), new Button(), new Button() };
 		private ButtonProperties[] buttonProperties = new ButtonProperties[3];
 		private MessageBoxIcon iconIndex;
+		private PictureBox picIcon = new PictureBox();
 
 		public RisExceptionDialog()
 		{
@@ -37,6 +38,10 @@ namespace Rallerel.ErrorSys
 				label.Height = 40;
 				Controls.Add(label);
 			}
+			picIcon.Dock = DockStyle.Left;
+			picIcon.Width = 48;
+			picIcon.SizeMode = PictureBoxSizeMode.CenterImage;
+			Controls.Add(picIcon);
 			Controls.Add(pnlButtons);
 			for (int i = buttons.Length - 1; i >= 0; i--)
 				pnlButtons.Controls.Add(buttons[i]);
@@ -48,7 +53,7 @@ namespace Rallerel.ErrorSys
 		public string ScopeText { get { return lblScope.Text; } set { lblScope.Text = value; } }
 		public string MoreText { get { return txtMore.Text; } set { txtMore.Text = value; } }
 		public string Caption { get { return Text; } set { Text = value; } }
-		public MessageBoxIcon IconIndex { get { return iconIndex; } set { iconIndex = value; } }
+		public MessageBoxIcon IconIndex { get { return iconIndex; } set { iconIndex = value; picIcon.Image = SystemIcon(value); } }
 		public ButtonProperties Button1 { get { return buttonProperties[0]; } set { SetButton(0, value); } }
 		public ButtonProperties Button2 { get { return buttonProperties[1]; } set { SetButton(1, value); } }
 		public ButtonProperties Button3 { get { return buttonProperties[2]; } set { SetButton(2, value); } }
@@ -58,6 +63,21 @@ namespace Rallerel.ErrorSys
 			return ShowDialog();
 		}
 		#endregion
+
+		/// <summary>
+		/// Das Systemsymbol, das MessageBoxIcon benennt; keines für None.
+		/// </summary>
+		private static Image SystemIcon(MessageBoxIcon icon)
+		{
+			switch (icon)
+			{
+				case MessageBoxIcon.Error: return SystemIcons.Error.ToBitmap();
+				case MessageBoxIcon.Question: return SystemIcons.Question.ToBitmap();
+				case MessageBoxIcon.Warning: return SystemIcons.Warning.ToBitmap();
+				case MessageBoxIcon.Information: return SystemIcons.Information.ToBitmap();
+				default: return null;
+			}
+		}
 
 		private void SetButton(int index, ButtonProperties properties)
 		{

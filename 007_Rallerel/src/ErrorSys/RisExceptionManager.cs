@@ -1,16 +1,20 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Rallerel.Herkules.IErrorSys;
+using Rallerel.Herkules.SharedInterfaces.ErrorSys;
 
 namespace Rallerel.ErrorSys
 {
 	/// <summary>
-	/// Fängt nicht behandelte Ausnahmen ab, schreibt den Bericht von LogFile nach LogPath und
-	/// zeigt den Fehlerdialog. Die Einstellungen gelten für alle Instanzen, damit
+	/// Fängt nicht behandelte Ausnahmen ab, schreibt den Bericht von LogFile nach LogPath (mit
+	/// LogToBugReport auch als BugReport, mit LogToEventLog ins Ereignisprotokoll) und zeigt den
+	/// Fehlerdialog. Die Einstellungen gelten für alle Instanzen, damit
 	/// RisExceptionLoadConfig sie setzen kann.
 	/// </summary>
 	public class RisExceptionManager : IExceptionManager
@@ -133,17 +137,75 @@ namespace Rallerel.ErrorSys
 		}
 
 		/// <summary>
-		/// Schreibt den Bericht der Ausnahme in LogPath\LogFileName.
+		/// Schreibt den Bericht der Ausnahme in LogPath\LogFileName, den BugReport und den Eintrag
+		/// im Ereignisprotokoll, soweit eingeschaltet.
 		/// </summary>
 		private void WriteLog(Exception ex)
 		{
 			_currentException = ex;
+			string path = LogPath == null || LogPath == "" ? AppDomain.CurrentDomain.BaseDirectory : LogPath;
+			if (LogToBugReport)
+				WriteBugReport(ex, path);
+			if (LogToEventLog)
+				EventLog.WriteEntry(ParentAssembly().GetName().Name, new LogFile().GenAll(LogAttribute.Exception), EventLogEntryType.Error);
 			if (!LogToFile)
 				return;
-			string path = LogPath == null || LogPath == "" ? AppDomain.CurrentDomain.BaseDirectory : LogPath;
 			Directory.CreateDirectory(path);
 			LogFile log = new LogFile();
 			File.AppendAllText(Path.Combine(path, LogFileName), log.GenAll(LogToEnviroment ? LogAttribute.Exception | LogAttribute.Env : LogAttribute.Exception));
+		}
+
+		/// <summary>
+		/// Schreibt den BugReport (Kopf, Aufrufliste, geladene Module, mit TakeScreenshot je
+		/// Bildschirm ein Bildschirmfoto daneben) als path\Bug_Zeitstempel + LogBugReportExt.
+		/// </summary>
+		private void WriteBugReport(Exception ex, string path)
+		{
+			Directory.CreateDirectory(path);
+			string name = Path.Combine(path, "Bug_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff"));
+			BugReport report = new BugReport();
+			Assembly app = ParentAssembly();
+			report.Header.ErrorText = ex.Message;
+			report.Header.ProgrammName = app.GetName().Name;
+			report.Header.ProgrammVersion = app.GetName().Version.ToString();
+			foreach (StackFrame frame in new StackTrace(ex, true).GetFrames() ?? new StackFrame[0])
+			{
+				MethodBase method = frame.GetMethod();
+				if (method == null)
+					continue;
+				BugReportCallStackItem item = new BugReportCallStackItem();
+				item.FunctionName = (method.DeclaringType == null ? "" : method.DeclaringType.FullName + ".") + method.Name;
+				item.SourceFileName = frame.GetFileName();
+				item.LineNumber = frame.GetFileLineNumber();
+				item.ThreadId = Thread.CurrentThread.ManagedThreadId;
+				report.Callstack.Add(item);
+			}
+			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				BugReportModuleItem module = new BugReportModuleItem();
+				module.ModuleName = assembly.GetName().Name;
+				module.ModuleVersion = assembly.GetName().Version.ToString();
+				module.ModuleDescription = assembly.FullName;
+				report.ModuleList.Add(module);
+			}
+			if (TakeScreenshot)
+			{
+				for (int i = 0; i < Screen.AllScreens.Length; i++)
+				{
+					Rectangle bounds = Screen.AllScreens[i].Bounds;
+					BugReportScreenShotItem shot = new BugReportScreenShotItem();
+					shot.MonitorIndex = i;
+					shot.FileName = name + "_" + i + ".png";
+					using (Bitmap image = new Bitmap(bounds.Width, bounds.Height))
+					{
+						using (Graphics g = Graphics.FromImage(image))
+							g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
+						image.Save(shot.FileName, ImageFormat.Png);
+					}
+					report.ScreenShots.Add(shot);
+				}
+			}
+			report.SaveToXml(name + LogBugReportExt);
 		}
 		#endregion
 	}
