@@ -50,6 +50,23 @@ namespace UpdateClient.Tests
         }
 
         [Fact]
+        public void TheKernelLoadsItsLayersInTheBuildsOwnLayout()
+        {
+            DataBaseManager manager = (DataBaseManager)Rallerel.Herkules.Kernel.Kernel.Instance.DataBaseManager;
+            string basePath = manager.BasePath;
+            // Where the kernel looks: the Dal folder beside Rallerel.dll in out/Applications.
+            manager.BasePath = Path.Combine(Output.Folder, "Applications") + "\\Dal";
+            try
+            {
+                Rallerel.Herkules.Kernel.Kernel.Instance.LoadDataAccessLayers();
+            }
+            finally
+            {
+                manager.BasePath = basePath;
+            }
+        }
+
+        [Fact]
         public void EverySqlKeyTheLayerAsksForResolvesToAStatement()
         {
             Assembly layer = Assembly.LoadFrom(ScratchLayer());
@@ -63,6 +80,7 @@ namespace UpdateClient.Tests
                     string sql = (string)getSql.Invoke(null, new object[] { call.Groups[1].Value, call.Groups[2].Value });
                     Assert.False(string.IsNullOrEmpty(sql), call.Value);
                     Assert.Matches("^(SELECT|INSERT|UPDATE|DELETE) ", sql);
+                    Assert.DoesNotMatch("[^@\\[]Deny\\b", sql);
                     keys++;
                 }
             }

@@ -324,7 +324,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
 
             Database tempDB = new Database();
 
-            if (!integratedSecurity)
+            if (integratedSecurity)
             {
                 tempDB.Register(new ConnectionProperties(serverName, databaseName), OptionsForSchemaSynchronization);
             }

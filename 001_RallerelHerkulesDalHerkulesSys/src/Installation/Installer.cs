@@ -67,8 +67,8 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
                 TTrace.Debug.SendObject("InstanceName", tmpInstanceName);
                 TTrace.Debug.SendObject("DatabaseName", tmpDatabaseName);
 
-                // Integrated security is the default; only when no IntegratedSecurity value is
-                // given are the user name and password read.
+                // Integrated security is the default; the user name and password are read when
+                // IntegratedSecurity=false is given.
                 bool tmpIntegratedSecurity = true;
 
                 string tmpUserName = "";
@@ -76,11 +76,9 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
 
                 if (Context.Parameters["IntegratedSecurity"] != null && Context.Parameters["IntegratedSecurity"].Length > 0)
                 {
-                    // An explicit "false" leaves the user name and password empty, because
-                    // credentials are read only in the else branch.
                     tmpIntegratedSecurity = bool.Parse(Context.Parameters["IntegratedSecurity"]);
                 }
-                else
+                if (!tmpIntegratedSecurity)
                 {
                     tmpUserName = Context.Parameters["Username"];
                     tmpPassword = Context.Parameters["Password"];

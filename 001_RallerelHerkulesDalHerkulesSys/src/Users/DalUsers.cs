@@ -164,7 +164,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Users
         {
             DalDataSets.DataSetUserGroups myDataSet = new DalDataSets.DataSetUserGroups();
 
-            string strSql = DalHerkulesSys.GetSQL("GetUsersFromBranches", "SqlCommandsUsers");
+            string strSql = DalHerkulesSys.GetSQL("GetUserGroups", "SqlCommandsUsers");
 
             try
             {
