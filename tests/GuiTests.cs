@@ -213,6 +213,7 @@ namespace UpdateClient.Tests
                 alarm.Invoke(UpdateManager.UpdateCheck, new object[] { null });
                 Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Sie sind nicht autorisiert"), 30));
                 Assert.Null(DbAccess.Download.GetDownloadJobByApplicationSettingsIds(module.ApplicationId, settingsId));
+                Assert.Contains("registered " + UpdateManager.Registration.InstallationId, File.ReadAllText(Path.Combine(catalog, "service.log")));
 
                 service.Authorize("4711");
                 List<string> dialogs = Dialogs.Answer(delegate

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Rallerel.Bl.UpdateClient;
 using Rallerel.Bl.UpdateClient.ExternalUpdateWebservice;
@@ -17,23 +18,33 @@ namespace UpdateClient.Tests
             Assert.NotNull(UpdateManager.RequestManager.RequestProgramUpdates(new[] { request }));
         }
 
+        /// <summary>A downloaded package, fully automatic, is installed on an allowed weekday only.</summary>
         [Fact]
-        public void AnUnauthorizedSerialEndsInNoMaintenanceContract()
+        public void APackageIsInstalledOnlyOnAnAllowedWeekday()
         {
             Reports reports = Reports.Install();
-            using (Client client = new Client("5.2.10.5000", "4711", 5))
+            using (Client client = new Client("5.2.10.5000", "4711", 9))
             {
+                int today = 0;
+                for (int day = 1; day < 128; day <<= 1)
+                    if (UCWeekDayCheck.IsDayOfWeekInWeekDaysEnumeration((UCWochentage)day, DateTime.Today.DayOfWeek))
+                        today = day;
+                UpdateSettingsManager.RegisterProgramSettings(client.Module.ApplicationId, client.SettingsId, client.Installation, -1, DateTime.Today.AddHours(12), 9, 127 & ~today);
                 client.Publish("52.11.5000.0", "5.2.11.5000", "V52R11.zip");
+                client.Authorize("4711");
                 Check(client);
-                Assert.True(reports.Contains("NoMaintainceContractFound VM2000"));
-                Assert.Null(client.Job);
-                Assert.Contains("Sie sind nicht autorisiert ein Update durchzuführen", client.History);
-                Assert.Contains("registered " + UpdateManager.Registration.InstallationId, File.ReadAllText(Path.Combine(client.Catalog, "service.log")));
+                Assert.True(Output.WaitFor(() => reports.Contains("InstallationAvailable 52.11.5000.0"), 30));
+                Assert.Equal("V52R10", client.Module.GetCurrentVersion(client.Installation));
+
+                UpdateSettingsManager.RegisterProgramSettings(client.Module.ApplicationId, client.SettingsId, client.Installation, -1, DateTime.Today.AddHours(12), 9, today);
+                Assert.Contains("Updateinstallation", Dialogs.Answer(() => UpdateManager.Installations.CheckForInstallations(true)));
+                Assert.Equal("V52R11", client.Module.GetCurrentVersion(client.Installation));
             }
         }
 
+        /// <summary>An installation that was not made is offered again after the reminder interval.</summary>
         [Fact]
-        public void AnAuthorizedSerialWithANewerPackageEndsInADownloadedPackage()
+        public void APostponedInstallationIsOfferedAgainAfterTheReminderInterval()
         {
             Reports reports = Reports.Install();
             using (Client client = new Client("5.2.10.5000", "4711", 5))
@@ -41,11 +52,21 @@ namespace UpdateClient.Tests
                 client.Publish("52.11.5000.0", "5.2.11.5000", "V52R11.zip");
                 client.Authorize("4711");
                 Check(client);
-                Assert.True(Output.WaitFor(() => client.Job != null && client.Job.Status == (int)DownloadTypeUpdateClient.DownloadSuccessFinished, 30));
-                string package = client.Job.GetDownloadPackageRows()[0].PackagePath + "V52R11.zip";
-                Assert.Equal(File.ReadAllBytes(Path.Combine(client.Catalog, client.Module.ApplicationId.ToString(), "V52R11.zip")), File.ReadAllBytes(package.Replace('\\', '/')));
-                Assert.Equal("52.11.5000.0", client.Job.Version);
                 Assert.True(Output.WaitFor(() => reports.Contains("InstallationAvailable 52.11.5000.0"), 30));
+                lock (reports.Calls)
+                    reports.Calls.Clear();
+                TimeSpan interval = UpdateManager.Installations.ErinnerungsZeitspanne;
+                UpdateManager.Installations.ErinnerungsZeitspanne = TimeSpan.FromSeconds(1);
+                UpdateManager.Installations.StartInstallationReminder();
+                try
+                {
+                    Assert.True(Output.WaitFor(() => reports.Contains("InstallationAvailable 52.11.5000.0"), 10));
+                }
+                finally
+                {
+                    UpdateManager.Installations.StopInstallationReminder();
+                    UpdateManager.Installations.ErinnerungsZeitspanne = interval;
+                }
             }
         }
 

@@ -243,11 +243,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveApplicationRow(ApplicationRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ApplicationRow FindByApplicationId(global::System.Guid ApplicationId) {
                 return ((ApplicationRow)(this.Rows.Find(new object[] {
                             ApplicationId})));
@@ -377,17 +372,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveSettingsRow(SettingsRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public SettingsRow FindBySettingsId(global::System.Guid SettingsId) {
-                return ((SettingsRow)(this.Rows.Find(new object[] {
-                            SettingsId})));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnSettingsId = new global::System.Data.DataColumn("SettingsId", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSettingsId);
@@ -471,11 +455,6 @@ namespace Rallerel.Dal.IUpdateClient {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public WebserviceAddressRow NewWebserviceAddressRow() {
                 return ((WebserviceAddressRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveWebserviceAddressRow(WebserviceAddressRow row) {
-                this.Rows.Remove(row);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -588,11 +567,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveApplicationSettingsRow(ApplicationSettingsRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ApplicationSettingsRow FindByApplicationIdSettingsId(global::System.Guid ApplicationId, global::System.Guid SettingsId) {
                 return ((ApplicationSettingsRow)(this.Rows.Find(new object[] {
                             ApplicationId, SettingsId})));
@@ -687,17 +661,6 @@ namespace Rallerel.Dal.IUpdateClient {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ApplicationSettingsWebserviceAddressRow NewApplicationSettingsWebserviceAddressRow() {
                 return ((ApplicationSettingsWebserviceAddressRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveApplicationSettingsWebserviceAddressRow(ApplicationSettingsWebserviceAddressRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ApplicationSettingsWebserviceAddressRow FindByApplicationIdSettingsIdWebserviceAddressId(global::System.Guid ApplicationId, global::System.Guid SettingsId, global::System.Guid WebserviceAddressId) {
-                return ((ApplicationSettingsWebserviceAddressRow)(this.Rows.Find(new object[] {
-                            ApplicationId, SettingsId, WebserviceAddressId})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -822,11 +785,6 @@ namespace Rallerel.Dal.IUpdateClient {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DownloadJobRow NewDownloadJobRow() {
                 return ((DownloadJobRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveDownloadJobRow(DownloadJobRow row) {
-                this.Rows.Remove(row);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -958,17 +916,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveDownloadPackageRow(DownloadPackageRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DownloadPackageRow FindByDownloadPackageId(global::System.Guid DownloadPackageId) {
-                return ((DownloadPackageRow)(this.Rows.Find(new object[] {
-                            DownloadPackageId})));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnDownloadPackageId = new global::System.Data.DataColumn("DownloadPackageId", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDownloadPackageId);
@@ -1059,17 +1006,6 @@ namespace Rallerel.Dal.IUpdateClient {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public LicenseRow NewLicenseRow() {
                 return ((LicenseRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveLicenseRow(LicenseRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public LicenseRow FindByLicenseId(global::System.Guid LicenseId) {
-                return ((LicenseRow)(this.Rows.Find(new object[] {
-                            LicenseId})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1169,11 +1105,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveUserAccountsRow(UserAccountsRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public UserAccountsRow FindByUserAccountsId(global::System.Guid UserAccountsId) {
                 return ((UserAccountsRow)(this.Rows.Find(new object[] {
                             UserAccountsId})));
@@ -1260,11 +1191,6 @@ namespace Rallerel.Dal.IUpdateClient {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveAdminLoginRow(AdminLoginRow row) {
-                this.Rows.Remove(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public AdminLoginRow FindByAdminLoginId(global::System.Guid AdminLoginId) {
                 return ((AdminLoginRow)(this.Rows.Find(new object[] {
                             AdminLoginId})));
@@ -1344,11 +1270,6 @@ namespace Rallerel.Dal.IUpdateClient {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public InstallationReminderRow NewInstallationReminderRow() {
                 return ((InstallationReminderRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveInstallationReminderRow(InstallationReminderRow row) {
-                this.Rows.Remove(row);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

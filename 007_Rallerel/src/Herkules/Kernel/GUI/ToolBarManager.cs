@@ -351,8 +351,8 @@ namespace Rallerel.Herkules.Kernel.GUI
 	public class FormManagerStorage
 	{
 		/// <summary>
-		/// NDOcking serves as the "not yet chosen" style: the first manager added while the style
-		/// is still NDOcking sets the current style.
+		/// DisplayType.None serves as the "not yet chosen" style: the first manager added while the
+		/// style is still None sets the current style.
 		/// </summary>
 		private static Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType _formStyle = Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType.None ;
 		private static Hashtable FormManagers = new Hashtable();
@@ -375,7 +375,7 @@ namespace Rallerel.Herkules.Kernel.GUI
 
 		/// <summary>
 		/// A second manager for the same display type throws on Add. Once the style has left
-		/// NDOcking, later additions do not change it.
+		/// None, later additions do not change it.
 		/// </summary>
 		public static void AddFormManager( IFormManager formManager, Rallerel.Herkules.SharedInterfaces.Factorys.DisplayType type )
 		{
