@@ -19,8 +19,9 @@ namespace UpdateClient.Tests
         public void MdiScreensAreAskedOnceAndAClosedScreenIsNoLongerActive()
         {
             DevExpressFormManager manager = new DevExpressFormManager(Kernel.Instance);
+            // The toolbar reads the kernel's own (SDI) form manager on each change of the active screen.
             if (Kernel.Instance.GUIManager.FormManager == null)
-                Kernel.Instance.AddFormManager(manager, DisplayType.DevExpress);
+                Kernel.Instance.AddFormManager(new DevExpressFormManager(Kernel.Instance), DisplayType.DevExpress);
             using (Form parent = new Form())
             {
                 parent.IsMdiContainer = true;
