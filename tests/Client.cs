@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using Rallerel.Bl.UpdateClient;
 using Rallerel.Bl.UpdateClient.FormMgr;
 using Rallerel.Bl.UpdateClient.UpdateMgr;

@@ -6,8 +6,8 @@
 // "52.11.5000.0 V52R11.zip", the package files beside it.
 // It is a licence (maintenance contract) server: the exe answers "not authorized" for every serial;
 // only a test's own in-process call of Authorize(serial) on its instance authorizes one. It hands
-// out no licence keys. Registered
-// installation ids and reported critical events are appended to <catalog>/service.log.
+// out no licence keys. Registered installation ids and reported critical events are appended to
+// <catalog>/service.log.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -38,6 +38,7 @@ namespace rapid.Plugins
     public class PluginManager
     {
         private readonly string folder;
+        private readonly object reloading = new object();
         private PluginLoader loader;
         private FileSystemWatcher watcher;
 
@@ -90,7 +91,7 @@ namespace rapid.Plugins
             string ext = Path.GetExtension(e.FullPath).ToLowerInvariant();
             if (ext != ".dll" && ext != ".exe")
                 return;
-            lock (folder)
+            lock (reloading)
             {
                 if (UnloadingAppdomains != null)
                     UnloadingAppdomains(this, EventArgs.Empty);
