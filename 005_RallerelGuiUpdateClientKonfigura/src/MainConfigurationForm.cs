@@ -34,6 +34,10 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
         public MainConfigurationForm()
         {
             InitializeComponent();
+            // Endet die Anwendung des Plug-ins (StopApplication), verschwindet ihr Symbol aus dem Infobereich.
+            // Ihre Nachrichtenschleife ist dann schon beendet; unter Mono erreicht das Ausblenden den X-Server
+            // erst sicher mit einer Anfrage, auf die er antwortet, hier der nach der Mausposition.
+            Application.ApplicationExit += delegate { notifyIcoUpdateClient.Visible = false; GC.KeepAlive(Cursor.Position); };
         }
 
         #region IMainConfigurationForm
@@ -326,7 +330,9 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
         private void mnuExit_Click(object sender, EventArgs e)
         {
             notifyIcoUpdateClient.Visible = false;
-            Application.Exit();
+            ConnectionManager.HangUp();
+            // Beendet den ganzen Updateclient, auch den Host, dessen Formular in einer anderen AppDomain läuft.
+            Environment.Exit(0);
         }
 
         /// <summary>
