@@ -23,7 +23,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Branches
 
 			SqlCommand mySqlCommand = new SqlCommand(DalHerkulesSys.GetSQL("InsertBranche", "SqlCommandsBranches"), DalHerkulesSys.Connection);
 
-			Guid newBranchesId = Guid.NewGuid();
+			Guid newBranchesId = branchId;
 						
 			try
 			{
@@ -150,6 +150,7 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Branches
 			catch (Exception e)
 			{
                 TTrace.Debug.SendValue("Fehlermeldung",e);
+                throw;
 			}
             
             finally

@@ -401,9 +401,10 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Catagories
             }
 			catch(SqlException ex)
 			{
-				// SQL errors are swallowed here, and a partially filled or empty set is returned
-				// instead.
+				// SQL errors reach the caller, so that no partially filled or empty set is taken
+				// for the categories.
 				ex.ToString();
+				throw;
 			}
             finally
             {

@@ -150,6 +150,10 @@ namespace Rallerel.Herkules.Dal.HerkulesSys.Installation
                 }
 
             }
+            catch (DataBaseInstallException)
+            {
+                throw;
+            }
             catch (InvalidOperationException i)
             {
                 throw new DataBaseInstallException(string.Format("The data engine service {0} could not be started.", InstanceName), i);
