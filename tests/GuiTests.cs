@@ -188,6 +188,22 @@ namespace UpdateClient.Tests
             Start();
             string history = Path.Combine(applicationPath, Statusmanager.HistoryFileName);
             Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Stelle Updateanfrage"), 30));
+
+            // A stopped timer checks again once started (the service's answer ends the check with the history saved).
+            UpdateManager.UpdateCheck.StopTimer();
+            File.Delete(history);
+            ScheduleNow();
+            UpdateService.UpdateServiceStandIn service = new UpdateService.UpdateServiceStandIn(Client.Port, Directory.CreateDirectory(Path.Combine(applicationPath, "catalog")).FullName);
+            service.Start();
+            try
+            {
+                UpdateManager.UpdateCheck.StartTimer();
+                Assert.True(Output.WaitFor(() => File.Exists(history) && File.ReadAllText(history).Contains("Stelle Updateanfrage"), 30));
+            }
+            finally
+            {
+                service.Stop();
+            }
         }
 
         /// <summary>The update cycle from the scheduled check to the new version, as the running program does it.</summary>

@@ -70,6 +70,21 @@ namespace UpdateClient.Tests
             }
         }
 
+        /// <summary>A finished download of an older version gives way to the newer one; a registered one stays.</summary>
+        [Fact]
+        public void ANewerVersionReplacesAFinishedDownloadJob()
+        {
+            using (Client client = new Client("5.2.10.5000", "4711", 5))
+            {
+                UpdateManager.Download.RegisterDownload(client.Module.ApplicationId, client.SettingsId, "http://127.0.0.1/V52R11.zip", new System.Collections.Generic.List<string>(), "V52R11.zip", "52.11.5000.0");
+                UpdateManager.Download.RegisterDownload(client.Module.ApplicationId, client.SettingsId, "http://127.0.0.1/V52R12.zip", new System.Collections.Generic.List<string>(), "V52R12.zip", "52.12.5000.0");
+                Assert.Equal("52.11.5000.0", client.Job.Version);
+                Rallerel.Bl.UpdateClient.DbAccess.Download.ChangeDownloadJobStatus(client.Job.DownloadJobId, (int)DownloadTypeUpdateClient.DownloadSuccessFinished);
+                UpdateManager.Download.RegisterDownload(client.Module.ApplicationId, client.SettingsId, "http://127.0.0.1/V52R12.zip", new System.Collections.Generic.List<string>(), "V52R12.zip", "52.12.5000.0");
+                Assert.Equal("52.12.5000.0", client.Job.Version);
+            }
+        }
+
         [Fact]
         public void NoNewerPackageEndsInNoUpdates()
         {

@@ -557,7 +557,7 @@ catch (Exception ex)
                                                 // be read.
                                                 WindowsIdentity.Impersonate(impersonation.identity.Token);
                                             }
-                                            RefreshedVersion = module.GetCurrentVersion(settings.StandardApplicationDir);
+                                            RefreshedVersion = module.GetCurrentVersion(item.InstallationPath);
                                         }
                                         finally
                                         {
@@ -568,15 +568,14 @@ catch (Exception ex)
                                                 // is read again as the process's own identity after
                                                 // Revert.
                                                 if (String.IsNullOrEmpty(RefreshedVersion))
-                                                    RefreshedVersion = module.GetCurrentVersion(settings.StandardApplicationDir);
+                                                    RefreshedVersion = module.GetCurrentVersion(item.InstallationPath);
                                             }
 
                                         }
                                         Logger.Debug("CHANGE PROGRAMMVERSION TO " + module.GetCurrentVersion(item.InstallationPath));
-                                        // The version is written against the active update
-                                        // settings' SettingsId, not the SettingsId of the row
-                                        // being iterated.
-                                        DbAccess.Program.ChangeApplicationVersion(module.ApplicationId, settings.SettingsId, RefreshedVersion);
+                                        // The version is written against the SettingsId of the
+                                        // row being iterated, whose path it was read from.
+                                        DbAccess.Program.ChangeApplicationVersion(module.ApplicationId, item.SettingsId, RefreshedVersion);
                                     }
                                 }
                             }

@@ -193,7 +193,7 @@ namespace Rallerel.Bl.UpdateClient
                                 if (string.IsNullOrEmpty(activeWebservice))
                                 {
                                     Logger.Warn("Statische Webserviceadresse wurde gesetzt");
-                                    activeWebservice = "http://www.rallerel.de/ExternalUpdateWebservice/Externalupdatewebservice.asmx";
+                                    activeWebservice = "https://www.rallerel.de/ExternalUpdateWebservice/Externalupdatewebservice.asmx";
                                 }
                                 Logger.Debug("Webservice: " + activeWebservice);
 
@@ -491,7 +491,7 @@ namespace Rallerel.Bl.UpdateClient
             BackgroundWorker worker = new BackgroundWorker();
             
             worker.DoWork += new DoWorkEventHandler(worker_DoWork);
-            worker.RunWorkerAsync();
+            worker.RunWorkerAsync(programmSettingsList);
 
 
 
@@ -501,7 +501,7 @@ namespace Rallerel.Bl.UpdateClient
 
         void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            SearchForProgrammUpdateAsync(currentSettingsList);
+            SearchForProgrammUpdateAsync((List<Rallerel.Dal.IUpdateClient.UpdateClient.SettingsRow>)e.Argument);
         }
 
 

@@ -181,16 +181,16 @@ namespace Rallerel.Bl.UpdateClient.Download
     public bool StartAuftrag(Guid programId, Guid settingsId)
     {
       // The job is found by program id and settings id. If no row exists, only an error is logged
-      // and the method still returns true, because downloadingStarted starts as true.
+      // and the method returns false, because downloadingStarted starts as false.
       DownloadJobRow downloadJobRow = DbAccess.Download.GetDownloadJobByApplicationSettingsIds(programId, settingsId);
-      bool downloadingStarted = true;
+      bool downloadingStarted = false;
       if (downloadJobRow != null)
       {
         try
         {
           List<DownloadPackageRow> downloadPackageRows = DbAccess.Download.GetDownloadPackagesByDownloadJobId(downloadJobRow.DownloadJobId);
           // Only the first package of the job is downloaded. With a null or empty package list
-          // nothing is started, the status stays unchanged and the result is true.
+          // nothing is started, the status stays unchanged and the result is false.
           if ((downloadPackageRows != null) && (downloadPackageRows.Count > 0))
           {
             DownloadPackageRow downloadPackageRow = downloadPackageRows[0];
@@ -213,6 +213,7 @@ namespace Rallerel.Bl.UpdateClient.Download
             // The status is set to in progress only after StartDownload returned. If the start
             // throws, the catch below returns false and leaves the status as it was.
             DbAccess.Download.ChangeDownloadJobStatus(downloadJobRow.DownloadJobId, (int)DownloadTypeUpdateClient.DownloadInProgress);
+            downloadingStarted = true;
           }
         }
         catch (Exception error)
@@ -421,8 +422,8 @@ namespace Rallerel.Bl.UpdateClient.Download
         bool checkForRegOfNewDownload = true;
         if (downloadJobRow != null)
         {
-          if ((downloadJobRow.Status != (int)DownloadTypeUpdateClient.DownloadRegistered)
-             || (downloadJobRow.Status != (int)DownloadTypeUpdateClient.DownloadInProgress)
+          if ((downloadJobRow.Status == (int)DownloadTypeUpdateClient.DownloadRegistered)
+             || (downloadJobRow.Status == (int)DownloadTypeUpdateClient.DownloadInProgress)
              || ((downloadJobRow.Status == (int)DownloadTypeUpdateClient.DownloadSuccessFinished) && (downloadJobRow.Version == destVersion)))
           {
             //gesuchte Version ist schon fertig Download 

@@ -29,7 +29,7 @@ namespace Rallerel.Bl.UpdateClient.Download
 
         #region private fields
         bool goPause = false;
-        static int PercentProgress;
+        int PercentProgress;
         #endregion
 
         #region delegates
@@ -87,7 +87,7 @@ namespace Rallerel.Bl.UpdateClient.Download
             try
             {
                 isDownloading = true;
-                if (thrDownload != null && thrDownload.ThreadState == ThreadState.Running)
+                if (thrDownload != null && thrDownload.IsAlive)
                 {
                     Logger.Debug("Download wurde bereits gestartet");
                 }
@@ -96,8 +96,8 @@ namespace Rallerel.Bl.UpdateClient.Download
                     _source = source;
                     _destinaion = destination;
 
-                    if (!Directory.Exists(_destinaion.Replace(Path.GetFileName(destination), "")))
-                    { Directory.CreateDirectory(_destinaion.Replace(Path.GetFileName(destination), "")); }
+                    if (!Directory.Exists(Path.GetDirectoryName(destination)))
+                    { Directory.CreateDirectory(Path.GetDirectoryName(destination)); }
 
                     Logger.Info("Download von " + source + " nach " + destination + " wurde gestartet ");
                     thrDownload = new Thread(new ParameterizedThreadStart(this.Download));
@@ -114,10 +114,12 @@ namespace Rallerel.Bl.UpdateClient.Download
 
         private void UpdateProgress(long BytesRead, long TotalBytes)
         {
+            if (TotalBytes <= 0)
+                return;
             PercentProgress = Convert.ToInt32((BytesRead * 100) / TotalBytes);
             if (OnDownloadProgressChanged != null)
             {
-                OnDownloadProgressChanged(auftragsId, DownloadAuftrag.PercentProgress);
+                OnDownloadProgressChanged(auftragsId, PercentProgress);
             }
         }
 

@@ -69,6 +69,13 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
 
                 if (System.IO.File.Exists(fileName))
                 {
+                    // Each read starts from no DSL line and no programs, so that a line removed or
+                    // changed since the last read leaves nothing of its old value behind.
+                    dslConnection = false;
+                    HangUpParameter = "";
+                    HangUpPath = "";
+                    DialUpParameter = "";
+                    DialUpPath = "";
                     using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                     {
                         using (System.IO.StreamReader sr = new System.IO.StreamReader(fs))
@@ -76,16 +83,13 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                             string line;
                             while ((line = sr.ReadLine()) != null)
                             {
-                                // Every line sets dslConnection again, so the flag ends up
-                                // reflecting only the last line read. A "DSL" line followed by any
-                                // other line leaves it false.
+                                // A "DSL" line sets dslConnection, whatever lines follow it.
                                 if (line == "DSL")
                                 {
                                     dslConnection = true;
                                 }
                                 else
                                 {
-                                    dslConnection = false;
                                     if (line.StartsWith("DIAL:"))
                                     {
                                         // Replace removes every occurrence of the prefix, not just
@@ -270,9 +274,12 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         else
                                         {
                                             Logger.Info("Updateservice: Verbindung wurde über ext. Programm getrennt");
-                                            // Unlike the wininet path, ConnInfo is not saved here
-                                            // and AutomaticBuildUp stays set.
+                                            // As on the wininet path, the reset fields are saved,
+                                            // so a connection opened later by the user is not hung
+                                            // up.
                                             ConnInfo.BuildUpTime = DateTime.MinValue;
+                                            ConnInfo.AutomaticBuildUp = false;
+                                            ConnHelper.SaveConnectionInfo(ConnInfo);
 
                                         }
                                     }
@@ -287,7 +294,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                         outerLoop++;
                         System.Threading.Thread.Sleep(100);
                     }
-                    catch { }
+                    catch { outerLoop++; }
                 }
 
                 // Still online after the loop: the user is shown a popup and the failure is
@@ -301,10 +308,13 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                         {
                             string message = @"Die Internetverbindung konnte nicht getrennt werden. Bitte starten Sie den Computer neu. Sollte das Problem weiterhin bestehen wenden Sie sich an Beispielsoft.";
                             Rallerel.Bl.UpdateClient.FormMgr.Formmanager.Mainform.Instance.ShowPopUpErrorMessage(0, "ACHTUNG", message);
-                            // HangUpErrorMessageSent is only reset in DialUp and never set to true
-                            // in this file.
+                            // HangUpErrorMessageSent is reset in DialUp, so the failure is
+                            // reported once per connection.
                             if (HangUpErrorMessageSent == false)
+                            {
                                 UpdateManager.CriticalActionManager.ReportErrorOnHangUp("Fehler beim trennen", null);
+                                HangUpErrorMessageSent = true;
+                            }
                         }
                         catch { }
                     }
@@ -319,7 +329,10 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                     if (IsOnline)
                     {
                         if (ConnInfo.AutomaticBuildUp)
+                        {
                             UpdateManager.CriticalActionManager.ReportErrorOnHangUp("Ergebnis: " + res.ToString(), ex);
+                            HangUpErrorMessageSent = true;
+                        }
                     }
                 }
             }
@@ -542,8 +555,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
             }
         }
         /// <summary>
-        /// Set only by LoadConnectionAppsFromFile; false until a file with a final "DSL" line is
-        /// read.
+        /// Set only by LoadConnectionAppsFromFile; false until a file with a "DSL" line is read.
         /// </summary>
         private static bool dslConnection = false;
     }

@@ -145,6 +145,10 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
           UpdateManager.Installations.CheckForInstallations(false);
         }
       }
+      catch (Exception ex)
+      {
+        Logger.Error("Fehler bei der zeitgesteuerten Updatesuche" + ex.ToString());
+      }
       finally
       {
         IsAlarmTimerWorking = false;
@@ -177,6 +181,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
       {
           AlarmTimer.Dispose();
           AlarmTimer = null;        
+          timerCallback = null;
       }
     }
     #endregion ///timer methods

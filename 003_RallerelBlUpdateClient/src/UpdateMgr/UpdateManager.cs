@@ -210,7 +210,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
       Logger.Debug("Download verfügbar");
       // The settings row must exist; a null result makes the flag checks below throw.
       UpdateSettingsBase settings = GetActiveUpdateSettingsByProgId(progrmId);
-      bool downloadingStarted = true;
+      bool downloadingStarted = false;
       // UpdateBehaviour is a flag set. Either download-request or fully-automatic starts the
       // download; notify alone only informs the user.
       if (((settings.UpdateBehaviour & UpdateBehaviour.DownloadRequest) == UpdateBehaviour.DownloadRequest)
