@@ -106,6 +106,9 @@ namespace UpdateClient.Tests
             UserAccountsRow empty = DbAccess.Settings.GetUserAccount();
             Forms.ShowUserAccountConfigurationForm(empty.UserAccountsId, empty.UserName, empty.Domain, empty.Password);
             UserAccountConfigurationForm form = Forms.UserAccountConfigurationForm;
+            form.Close();
+            Forms.ShowUserAccountConfigurationForm(empty.UserAccountsId, empty.UserName, empty.Domain, empty.Password);
+            form = Forms.UserAccountConfigurationForm;
             Assert.Equal("Löschen fehlgeschlagen!", Handle(form, "btnRemove_Click"));
 
             Type(form, "txtUserName", "updater");
@@ -135,6 +138,9 @@ namespace UpdateClient.Tests
             Type(change, "txtNewPassword", "neu");
             Type(change, "txtNewPasswordConfirm", "neu");
             Assert.Equal("Information", Handle(change, "btnOk_Click"));
+            Type(change, "txtPassword", "neu");
+            Type(change, "txtNewPassword", "neu");
+            Assert.Equal("Falsche Eingabe!", Handle(change, "btnOk_Click"));
 
             Login(defaultPassword, false);
             Login("neu", true);

@@ -49,7 +49,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                         if (NewPassword == NewPasswordConfirm)
                         {
                             bool ret = DbAccess.Settings.ChangeAdminLogin(AdminLogin.AdminLoginId, NewPassword);
-                            Result = 0; // alles OK
+                            Result = ret ? 0 : 3; // 0: alles OK, 3: Speichern fehlgeschlagen
                         }
                         else
                         {
@@ -159,6 +159,11 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                                 , "Falsche Eingabe!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Logger.Info("Einstellungsprogramm: Das Einstellungspasswort wurde nicht geändert, da das aktuelle Passwort falsch war!");
                         }
+                        else
+                        {
+                            DevExpress.XtraEditors.XtraMessageBox.Show("Das Passwort konnte nicht gespeichert werden.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            Logger.Error("Einstellungsprogramm: Das Einstellungspasswort konnte nicht gespeichert werden!");
+                        }
                     }
                 }
             }
@@ -176,6 +181,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
             txtPassword.Text = "";
             txtNewPassword.Text = "";
             txtNewPasswordConfirm.Text = "";
+            _CurrentPassword = _NewPassword = _NewPasswordConfirm = null;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

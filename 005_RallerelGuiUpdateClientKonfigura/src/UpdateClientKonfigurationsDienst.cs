@@ -47,6 +47,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                 // The form runs its own message loop on a separate thread, so StartApplication
                 // returns without waiting for the UI.
                 applicationThread = new Thread(start);
+                applicationThread.SetApartmentState(ApartmentState.STA);
                 applicationThread.Start();
 
                 Logger.Debug("UpdateClientKonfigurations Plugin wird gestartet");

@@ -298,10 +298,14 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                 if (!string.IsNullOrEmpty(value))
                 {
                     // The setter expects encrypted text and puts the decrypted value into both the
-                    // field and the text box. Null or empty input is ignored, so both keep their
-                    // previous values.
+                    // field and the text box. Null or empty input clears the field only; the text
+                    // box keeps its content.
                     _Password = EncDecUserAccountPassword.Decrypt(value, UserAccountManager.DecryptRjandaelPassword("<ENCRYPTION_KEY>"));
                     txtPassword.Text = _Password;
+                }
+                else
+                {
+                    _Password = "";
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
         {
             get
             {
-                if (_UserAccountConfigurationForm == null)
+                if (_UserAccountConfigurationForm == null || _UserAccountConfigurationForm.IsDisposed)
                 {
                     _UserAccountConfigurationForm = new UserAccountConfigurationForm();
                 }

@@ -143,8 +143,8 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
         }
 
         /// <summary>
-        /// Runs on the UI thread. One popup instance is reused; a later call only replaces its
-        /// program data, so it shows the latest program.
+        /// Runs on the UI thread. One popup instance is reused; a later call replaces its program
+        /// data, critical flag and show time, so it shows the latest program.
         /// </summary>
         private void ShowPopupMessageInvoked(string ProgramName, string ProgramVersion, System.Guid ProgramId, System.Guid SettingsId,  bool criticalUpdate, int POPUP_MESSAGE_SHOW_TIME)
         {
@@ -161,6 +161,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                 message.ProgramName = ProgramName;
                 message.ProgramId = ProgramId;
                 message.SettingsId = SettingsId;
+                message.DisplayTrayMsg(ProgramName, UpdateManager.GetVersionNumber(ProgramVersion), ProgramId, SettingsId, POPUP_MESSAGE_SHOW_TIME, criticalUpdate);
             }
             // Show is skipped while the popup is already up, so a repeat call does not show it
             // again.
