@@ -12,6 +12,10 @@ namespace UpdateClient.Tests
     {
     }
 
+    public class IndirectTestScreen : TestScreen
+    {
+    }
+
     /// <summary>The form manager of 006 with a module screen.</summary>
     public class DesignsTests
     {
@@ -43,6 +47,16 @@ namespace UpdateClient.Tests
                 Assert.Same(second, manager.ActiveForm);
                 ((Form)second.Parent).Close();
                 Assert.Null(manager.ActiveForm);
+
+                // A screen deriving through an intermediate class is asked too, and its caption followed.
+                IndirectTestScreen third = new IndirectTestScreen();
+                third.OnFormClosing += delegate(object sender, System.ComponentModel.CancelEventArgs e) { e.Cancel = true; };
+                manager.OpenForm(Guid.NewGuid(), third);
+                third.Caption = "Dritter";
+                Assert.Equal("Dritter", ((Form)third.Parent).Text);
+                ((Form)third.Parent).Close();
+                Assert.True(third.Parent.Visible);
+                third.SetPopUpContextMenu(third, "Menü");
             }
         }
     }

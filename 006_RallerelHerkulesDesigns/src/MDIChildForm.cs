@@ -88,9 +88,8 @@ namespace Rallerel.Herkules.Designs
                 return;
             foreach (Object ctrl in base.Controls)
             {
-                // Matches only types whose direct base is ModuleBaseForm; a module deriving
-                // through an intermediate class is not asked and cannot refuse the close.
-                if (ctrl.GetType().BaseType == typeof(ModuleBaseForm))
+                // Every module screen is asked, also one deriving through an intermediate class.
+                if (ctrl is ModuleBaseForm)
                 {
                     if (!((ModuleBaseForm)ctrl).RaiseOnFormClosing())
                     {
@@ -105,7 +104,7 @@ namespace Rallerel.Herkules.Designs
 
         private void MDIChildForm_ControlAdded(object sender, ControlEventArgs e)
         {
-            if (e.Control.GetType().BaseType == typeof(ModuleBaseForm))
+            if (e.Control is ModuleBaseForm)
             {
                 this.Text = ((ModuleBaseForm)e.Control).Caption;
                 base.Icon = ((ModuleBaseForm)e.Control).Icon;

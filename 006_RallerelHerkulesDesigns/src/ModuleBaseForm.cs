@@ -71,6 +71,8 @@ namespace Rallerel.Herkules.Designs
 		/// </summary>
 		public void SetPopUpContextMenu(Control control, string menuName)
 		{
+			if (_generatedPopupMenus == null)
+				return;
 			foreach (PopupMenu generatedPopupMenu in _generatedPopupMenus)
 			{
 				if (generatedPopupMenu.Name == menuName)
