@@ -153,6 +153,9 @@ namespace UpdateClient.Tests
             permissions.SetPermissionValues(right.RightId, terminalId, PermissionObjectType.TerminalPermission, new PermissionSet(right, false, true), false);
             try
             {
+                // A logged-in user with no set of his own has the registered default.
+                environment.ActiveUser = new Rallerel.Herkules.SharedInterfaces.Kernel.User(Guid.NewGuid(), "Kassierer");
+                Assert.True(permissions.CheckPermission(right.RightId).Allow);
                 environment.ActiveTerminal = new Rallerel.Herkules.SharedInterfaces.Kernel.Terminal(terminalId, "Kasse 1");
                 Assert.True(permissions.CheckPermission(right.RightId).Deny);
                 Assert.True(((PermissionSet)permissions.DefaultPermissions[right.RightId]).Allow);
@@ -160,6 +163,7 @@ namespace UpdateClient.Tests
             finally
             {
                 environment.ActiveTerminal = null;
+                environment.ActiveUser = null;
             }
         }
 

@@ -102,6 +102,26 @@ namespace UpdateClient.Tests
                     Assert.Equal(System.Windows.Forms.DialogResult.OK, manager.ShowException(new InvalidOperationException("Beleg fehlt")));
                 });
                 Assert.Single(dialogs);
+
+                // The cancel button of each set with a cancel choice answers Cancel.
+                foreach (System.Windows.Forms.MessageBoxButtons buttons in new[] { System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxButtons.YesNoCancel })
+                {
+                    System.Windows.Forms.Timer cancel = new System.Windows.Forms.Timer();
+                    cancel.Interval = 100;
+                    cancel.Tick += delegate
+                    {
+                        foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                            if (form.Modal && form.CancelButton != null)
+                            {
+                                cancel.Stop();
+                                form.CancelButton.PerformClick();
+                                break;
+                            }
+                    };
+                    cancel.Start();
+                    Assert.Equal(System.Windows.Forms.DialogResult.Cancel, new Rallerel.ErrorSys.RisExceptionDialogManager().ShowDialog("Beleg fehlt", "Buchung offen", "Erneut buchen", "", buttons));
+                    cancel.Dispose();
+                }
             }
             finally
             {

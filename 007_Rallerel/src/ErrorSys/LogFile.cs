@@ -865,7 +865,7 @@ namespace Rallerel.ErrorSys
 			sb.Append(System.Environment.NewLine);
 
 //Time-Zone
-			sb.Append(addEnvironment("TimeZone","Win32_TimeZone","",true));
+			sb.Append(addEnvironment("TimeZone","Win32_TimeZone","",false));
 			sb.Append(System.Environment.NewLine);
 
 

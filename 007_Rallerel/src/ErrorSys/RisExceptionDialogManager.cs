@@ -231,7 +231,7 @@ namespace Rallerel.ErrorSys
 			else if(Buttons == MessageBoxButtons.OKCancel)
 			{
 				Button3.Text = "&Abbruch";
-				Button3.Result = DialogResult.Abort;
+				Button3.Result = DialogResult.Cancel;
 				Button3.CancelButton = true;
 
 				Button2.Text = "&OK";
@@ -244,7 +244,7 @@ namespace Rallerel.ErrorSys
 			else if(Buttons == MessageBoxButtons.RetryCancel)
 			{
 				Button3.Text = "&Abbruch";
-				Button3.Result = DialogResult.Abort;
+				Button3.Result = DialogResult.Cancel;
 				Button3.CancelButton = true;
 
 				Button2.Text = "&Wiederholen";
@@ -268,7 +268,7 @@ namespace Rallerel.ErrorSys
 			else if(Buttons == MessageBoxButtons.YesNoCancel)
 			{
 				Button3.Text = "&Abbruch";
-				Button3.Result = DialogResult.Abort;
+				Button3.Result = DialogResult.Cancel;
 				Button3.CancelButton = true;
 
 				Button2.Text = "&Nein";
@@ -338,6 +338,7 @@ namespace Rallerel.ErrorSys
 		{
 			StringBuilder strbMore = new StringBuilder();
 			LogFile lf = new LogFile(); 
+			RisExceptionManager.GetException = objException;
 			strbMore.Append(lf.GenAll(LogAttribute.Exception));
 
 			return strbMore.ToString();

@@ -47,7 +47,9 @@ namespace Rallerel.ErrorSys
             System.Text.StringBuilder objBuilder = new System.Text.StringBuilder();
 		    LogFile objLog = new LogFile();
 
-            // The result is whatever LogFile generates for LogAttribute.Exception.
+            // The result is whatever LogFile generates for LogAttribute.Exception, for the given
+            // exception.
+            RisExceptionManager.GetException = objException;
             objBuilder.Append(objLog.GenAll(LogAttribute.Exception));
 
 		    return objBuilder.ToString();

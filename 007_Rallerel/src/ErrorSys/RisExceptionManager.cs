@@ -43,6 +43,7 @@ namespace Rallerel.ErrorSys
 		public static Exception GetException
 		{
 			get { return _currentException; }
+			internal set { _currentException = value; }
 		}
 
 		/// <summary>

@@ -19,14 +19,14 @@ namespace Rallerel.Herkules.Kernel.Documents
 
         public void OpenFile(string fileName)
         {
-            // Path.GetExtension keeps the leading dot, so "a.txt" gives ".txt". The comparison is
-            // case-sensitive.
+            // Path.GetExtension keeps the leading dot, so "a.txt" gives ".txt". The comparison
+            // ignores case.
             string extension = Path.GetExtension(fileName);
             foreach(FileOpenFilterSettings filter in this.FilterList)
             {
                 // Only the first registered filter that matches handles the file. If nothing
                 // matches, nothing happens.
-                if(filter.Extension == extension)
+                if(string.Compare(filter.Extension, extension, true) == 0)
                 {
                     filter.EventHandler(this, new FileOpenEventArgs(fileName));
                     return;

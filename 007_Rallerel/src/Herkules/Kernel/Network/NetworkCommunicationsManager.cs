@@ -206,8 +206,8 @@ namespace Rallerel.Herkules.Kernel.Network
 			if (_subscriptions.ContainsKey(ea.Message.MessageType))
 			{
 				// Hashtable order is not fixed, so handlers of one type are called in no set
-				// order.
-				foreach (DictionaryEntry entry in (Hashtable)_subscriptions[ea.Message.MessageType])
+				// order. A copy is walked, so a handler may subscribe or unsubscribe meanwhile.
+				foreach (DictionaryEntry entry in new Hashtable((Hashtable)_subscriptions[ea.Message.MessageType]))
 				{
 					MessageRecievedEventHandler handler = (MessageRecievedEventHandler) entry.Value;
 					

@@ -180,6 +180,8 @@ namespace Rallerel.Herkules.Kernel.Options
             // Suppresses option_OnValueChanged so that loaded values are not stored again and
             // rebroadcast.
             LoadingDataValues = true;
+            try
+            {
             if (Kernel.Instance.ApplicationEnvironment.ActiveBranch != null)
             {
                 Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetBranchesGlobalOptions
@@ -296,7 +298,11 @@ namespace Rallerel.Herkules.Kernel.Options
                 }
             }
 
+            }
+            finally
+            {
             LoadingDataValues = false;
+            }
         }
         #endregion
         #region StoreDataValues

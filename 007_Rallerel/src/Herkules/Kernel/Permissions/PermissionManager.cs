@@ -189,11 +189,10 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             #region Prüfung des BenutzerRecht
             if (Kernel.Instance.ApplicationEnvironment.ActiveUser != null) {
                 // CheckUserPermission never returns null. It returns an empty set (Allow=false,
-                // Deny=false) when the user has no entry. So whenever a user is logged in, the
-                // registered default in v is replaced, and only the user's own set and the later
-                // levels count.
+                // Deny=false) when the user has no entry; then the registered default in v
+                // stays, and otherwise the user's own set replaces it.
                 PermissionSet p = CheckUserPermission(rightId, Kernel.Instance.ApplicationEnvironment.ActiveUser.UserId);
-                if (p != null) {
+                if (p != null && (p.Allow || p.Deny)) {
                     v = new PermissionSet(p.Right, p.Allow, p.Deny);
                 }
                 // A user-level Deny stops evaluation here. Group settings are looked at only when
@@ -323,7 +322,9 @@ using Rallerel.Herkules.SharedInterfaces.Network;
             if (UserGroupPermissions.ContainsKey(userGroup.UserGroupId)) {
                 ObjectPermissionCollection rc = (ObjectPermissionCollection)UserGroupPermissions[userGroup.UserGroupId];
                 if (rc.Collection.ContainsKey(rightId)) {
-                    v = (PermissionSet)rc.Collection[rightId];
+                    // A copy, so that the parent's values merged below stay out of the stored set.
+                    PermissionSet s = (PermissionSet)rc.Collection[rightId];
+                    v = new PermissionSet(s.Right, s.Allow, s.Deny);
                 }
             }
             // Only the direct parent is merged here. The Guid overload below does not recurse, so
@@ -744,13 +745,14 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         foreach (UserGroup ug in Kernel.Instance.ApplicationEnvironment.ActiveUser.UserGroups) {
                             UserGroup ugt = ug;
                             while (ugt != null) {
-                                userGroupIds.Add(ugt.UserGroupId);
+                                if (!userGroupIds.Contains(ugt.UserGroupId))
+                                    userGroupIds.Add(ugt.UserGroupId);
                                 ugt = ugt.ParentUserGroup;
                             }
                         }
                     }
                 }
-                // Each id is loaded and added once per occurrence in the list.
+                // Each id is listed once, also a parent shared by several of the user's groups.
                 // UserGroupPermissions.Add expects every id only once.
                 foreach (Guid userGroupId in userGroupIds) {
                     DataSet rdt = ((ApplicationEnvironment)Kernel.Instance.ApplicationEnvironment).DataAccessLayerSystem.Rights.GetAllUserGroupRights(userGroupId);
@@ -798,9 +800,9 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         }
                     }
                 }
-            } catch { } finally {
+            } catch { throw; } finally {
                 // The finally block resets the flag, and with it raises the finished event, even
-                // when loading stops part way.
+                // when loading stops part way; the error goes on to the caller.
                 LoadingDataValues = false;
             }
         }
@@ -853,9 +855,10 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                     }
                 }
             } catch {
+                throw;
             } finally {
                 // This always runs, so the finished event fires even after an exception in the
-                // middle of storing.
+                // middle of storing; the error goes on to the caller.
                 StoringDataValues = false;
             }
         }
