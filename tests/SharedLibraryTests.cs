@@ -31,6 +31,9 @@ namespace UpdateClient.Tests
             Assert.True(newer.IsLower(release));
             Assert.True(release.CompareTo(newer) > 0);
             Assert.Equal("5.2.10.0", new VersionRis("5.2.10").ToString());
+            Assert.Equal("52.10.5000.7", new VersionRis("52.10.5000.7").ToVersionString());
+            Assert.True(new VersionRis("52.10.5000.1").CompareTo(new VersionRis("52.10.1000.9")) < 0);
+            Assert.Equal("52.10.18.0", new VersionRis(new VersionRis(52, 10, 18, 0).ToRisVersionString()).CommonVersion.ToString());
             Assert.Throws<ArgumentException>(() => new VersionRis("keine Version"));
         }
 

@@ -181,7 +181,7 @@ namespace Rallerel.RisVersion
         {
             get
             {
-                Version ret = new Version(_Major, _Minor, _Build, _Revision);
+                Version ret = new Version(_Major, _Minor, _Revision, _Build);
                 return ret;
             }
         }
@@ -328,8 +328,9 @@ namespace Rallerel.RisVersion
         {
             bool ret = false;
 
-            // The versions are compared field by field from Major down to Build. The first field
-            // that differs decides, and a full tie ends in true.
+            // The versions are compared field by field from Major down to Revision (Build holds the
+            // release value, Revision the build). The first field that differs decides, and a
+            // full tie ends in true.
             if (Version.Major < MinVersion.Major)
             {
                 ret = false;
@@ -346,15 +347,15 @@ namespace Rallerel.RisVersion
             {
                 ret = true;
             }
-            else if (Version.Revision < MinVersion.Revision)
+            else if (Version.Build < MinVersion.Build)
             {
                 ret = false;
             }
-            else if (Version.Revision > MinVersion.Revision)
+            else if (Version.Build > MinVersion.Build)
             {
                 ret = true;
             }
-            else if (Version.Build < MinVersion.Build)
+            else if (Version.Revision < MinVersion.Revision)
             {
                 ret = false;
             }
@@ -392,15 +393,15 @@ namespace Rallerel.RisVersion
             {
                 ret = true;
             }
-            else if (Version.Revision > MaxVersion.Revision)
+            else if (Version.Build > MaxVersion.Build)
             {
                 ret = false;
             }
-            else if (Version.Revision < MaxVersion.Revision)
+            else if (Version.Build < MaxVersion.Build)
             {
                 ret = true;
             }
-            else if (Version.Build > MaxVersion.Build)
+            else if (Version.Revision > MaxVersion.Revision)
             {
                 ret = false;
             }
@@ -543,10 +544,10 @@ namespace Rallerel.RisVersion
                 VersionNumber = VersionNumber.ToUpper();
                 Release = VersionNumber;
                 _VersionRis = VersionNumber;
-                // "R" is tested before "B" and "A", so a string containing several of these
-                // letters is classed by the first one in this order. The order is not by position
-                // in the string.
-                if (Release.IndexOf("R") != -1)
+                // The stage is the first of "R", "B" and "A" in the string; a suffix letter after
+                // the minor digits may be one of these letters too, e.g. "V2A1R".
+                int stagePosition = Release.IndexOfAny(new char[] { 'R', 'B', 'A' });
+                if (stagePosition != -1 && Release[stagePosition] == 'R')
                 {
                     Major = Release.Substring(0, Release.IndexOf("R"));
                     Minor = Release.Replace(Major, "");
@@ -558,7 +559,7 @@ namespace Rallerel.RisVersion
                     // dropped before the suffix letter is looked up.
                     _Revision = _Revision + GetReleaseCharacterValue(Minor.Remove(0,1));
                 }
-                else if (Release.IndexOf("B") != -1)
+                else if (stagePosition != -1 && Release[stagePosition] == 'B')
                 {
                     Major = Release.Substring(0, Release.IndexOf("B"));
                     Minor = Release.Replace(Major, "");
