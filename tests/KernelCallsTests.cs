@@ -88,6 +88,8 @@ namespace UpdateClient.Tests
                 message.MessageType = "TESTNACHRICHT";
                 message.MessageHeader = "Kopf";
                 message.MessageBody = "Inhalt";
+                // A malformed datagram before it leaves the listener running.
+                UdpSender.SendUnicastMessage(IPAddress.Loopback, IPAddress.Loopback, port, "kein XML");
                 manager.SendUnicastMessage(IPAddress.Loopback, IPAddress.Loopback, port, message);
                 Assert.True(arrived.WaitOne(5000));
                 Assert.Equal("TESTNACHRICHT", received.MessageType);

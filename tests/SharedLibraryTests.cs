@@ -107,6 +107,10 @@ namespace UpdateClient.Tests
             Assert.Equal("V52R10", loaded.Header.ProgrammVersion);
             Assert.Equal("Speichern", loaded.Callstack[0].FunctionName);
             Assert.Equal(42, loaded.Callstack[0].LineNumber);
+
+            bool saved = true;
+            Dialogs.Answer(() => saved = report.SaveToXml(Path.Combine(file + ".fehlt", "report.bug")));
+            Assert.False(saved);
         }
 
         [Fact]

@@ -200,9 +200,9 @@ namespace Rallerel.Herkules.SharedInterfaces.ErrorSys
 		/// </summary>
 		public bool SaveToXml(string fileName)
 		{
+			XmlTextWriter xtw= null;
 			try
 			{
-				XmlTextWriter xtw= null;
 				try
 				{
 					// The file is written in Latin-1. Characters outside that set cannot be stored
@@ -211,9 +211,10 @@ namespace Rallerel.Herkules.SharedInterfaces.ErrorSys
 				}
 				catch(Exception ex)
 				{
-					// If the file cannot be created, the user gets a message box and the writing
-					// block is skipped. The method then still returns true.
+					// If the file cannot be created, the user gets a message box and the method
+					// returns false.
 					MessageBox.Show("Fehler beim Öffnen der XML-Datei: "+ex.Message,Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Error);
+					return false;
 				}
                 
 				if(xtw !=null)
@@ -297,6 +298,8 @@ namespace Rallerel.Herkules.SharedInterfaces.ErrorSys
 			}
 			catch
 			{
+				if (xtw != null)
+					xtw.Close();
 				return false;
 			}
 			return true;

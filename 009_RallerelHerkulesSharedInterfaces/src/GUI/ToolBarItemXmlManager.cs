@@ -223,10 +223,9 @@ namespace Rallerel.Herkules.SharedInterfaces.GUI
                                     node = XmlFile.CreateElement("smallImage");
                                     System.IO.MemoryStream Memory = new System.IO.MemoryStream();
                                     toolBarItem.SmallImage.Save(Memory, ImageFormat.Png);
-                                    // GetBuffer returns the whole internal buffer, which may be
-                                    // longer than the PNG data, so the stored Base64 can carry
-                                    // trailing zero bytes.
-                                    byte[] imageData = Memory.GetBuffer();
+                                    // ToArray returns the PNG data only, without the unused rest of
+                                    // the stream's buffer.
+                                    byte[] imageData = Memory.ToArray();
 
                                     node.InnerText = Convert.ToBase64String(imageData);
                                     ToolBarItem.AppendChild(node);
@@ -237,7 +236,7 @@ namespace Rallerel.Herkules.SharedInterfaces.GUI
                                     node = XmlFile.CreateElement("largeImage");
                                     System.IO.MemoryStream Memory = new System.IO.MemoryStream();
                                     toolBarItem.LargeImage.Save(Memory, ImageFormat.Png);
-                                    byte[] imageData = Memory.GetBuffer();
+                                    byte[] imageData = Memory.ToArray();
                                     node.InnerText = Convert.ToBase64String(imageData);
                                     ToolBarItem.AppendChild(node);
                                 }

@@ -81,9 +81,8 @@ namespace Rallerel.Herkules.SharedInterfaces.GUI
         {
             get
             {
-                // An empty tooltip falls back to the caption; a tooltip set to null makes this
-                // getter throw.
-                if (this._toolTip.Length == 0)
+                // An empty or null tooltip falls back to the caption.
+                if (string.IsNullOrEmpty(this._toolTip))
                 {
                     return this.Caption;
                 }

@@ -348,9 +348,9 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(xmlFormatedMessage);
 
-            // Expects the XML declaration as the first node and the message element right after
-            // it; without the declaration the first sibling is taken instead.
-            XmlNode xNetworkMessageNode = xmlDoc.FirstChild.NextSibling;
+            // The message element is the document's root, with or without an XML declaration
+            // before it.
+            XmlNode xNetworkMessageNode = xmlDoc.DocumentElement;
             if (xNetworkMessageNode != null)
             {
                 // NetworkMessage/MessageType

@@ -165,13 +165,13 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 				
 				tcpThread.Stop=true;
 				// Each worker gets about ten one-second polls to finish after Stop is set; after
-				// that it is aborted.
+				// that it is aborted once and no longer waited for.
 				while(tcpThread.Running)
 				{
 					if(timer==10)
 					{
 						tcpThread.Abort();
-						
+						break;
 					}
 					else
 					{

@@ -224,7 +224,16 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 						EndPoint endpoint = RemoteIncomingData;
 
 						// Pollen könte auch etwas anderes als eine Nachricht liefern.
-						int recievelength = UdpSocket.ReceiveFrom(buffer, ref endpoint);
+						int recievelength = 0;
+						try
+						{
+							recievelength = UdpSocket.ReceiveFrom(buffer, ref endpoint);
+						}
+						catch(SocketException)
+						{
+							// Zu große Nachricht oder zurückgesetzte Verbindung: verworfen, es wird
+							// weiter gelauscht.
+						}
 						if(recievelength > 0)
 						{
 							try
@@ -233,9 +242,8 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 								// become '?'.
 								string message = Encoding.ASCII.GetString(buffer, 0 ,buffer.Length).Substring(0, recievelength);
 
-								// Exceptions other than SocketException, such as a parse failure
-								// in NetworkMessage.Parse or a handler error, end the thread
-								// without closing the socket.
+								// A parse failure in NetworkMessage.Parse or a handler error drops
+								// this message; the thread goes on listening.
 								MessageRecievedEventArgs eventargs = new MessageRecievedEventArgs(NetworkMessage.Parse(message), ((IPEndPoint)UdpSocket.LocalEndPoint).Address);
 
 								if(endpoint != null)
@@ -249,6 +257,10 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 							catch(SocketException)
 							{
 								// Lauschtimeout erreicht.
+							}
+							catch(Exception)
+							{
+								// Fehlerhafte Nachricht oder Fehler im Handler: verworfen.
 							}
 						}
 					}

@@ -5,7 +5,8 @@ using System.Text;
 namespace Rallerel.Herkules.SharedInterfaces.Network
 {
 	/// <summary>
-	/// Fire-and-forget UDP helpers over IPv4; each call opens, sends on and closes its own socket.
+	/// Fire-and-forget UDP helpers over IPv4; each call opens, sends on and closes its own socket,
+	/// also when binding or sending fails.
 	/// </summary>
 	public class UdpSender
 	{
@@ -20,31 +21,43 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 		{
 			Socket s;
 			s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-			IPEndPoint ipLocal;
-			// Attaching a local endpoint to the Socket
-			ipLocal = new IPEndPoint(localIPAddr, 0);
-			// Port 0 lets the system choose the source port; binding selects the sending
-			// interface.
-			s.Bind(ipLocal);
-			IPEndPoint ipep2 ;
+			try
+			{
+				IPEndPoint ipLocal;
+				// Attaching a local endpoint to the Socket
+				ipLocal = new IPEndPoint(localIPAddr, 0);
+				// Port 0 lets the system choose the source port; binding selects the sending
+				// interface.
+				s.Bind(ipLocal);
+				IPEndPoint ipep2 ;
 		
-			ipep2 = new IPEndPoint(destAddress, port);
-			//送信
-			s.SendTo(Encoding.ASCII.GetBytes(message), ipep2);
-			s.Close();
+				ipep2 = new IPEndPoint(destAddress, port);
+				//送信
+				s.SendTo(Encoding.ASCII.GetBytes(message), ipep2);
+			}
+			finally
+			{
+				s.Close();
+			}
 		}
 
 		public static void  SendBroadcastMessage(int port, string message)
 		{
 			Socket s;
 			s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-			IPEndPoint ipBroadcast;
-			ipBroadcast = new IPEndPoint(IPAddress.Broadcast, port);
-			// Without the Broadcast option, sending to the broadcast address is refused by the
-			// socket.
-			s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
-			s.SendTo(Encoding.ASCII.GetBytes(message), ipBroadcast);
-			s.Close();
+			try
+			{
+				IPEndPoint ipBroadcast;
+				ipBroadcast = new IPEndPoint(IPAddress.Broadcast, port);
+				// Without the Broadcast option, sending to the broadcast address is refused by the
+				// socket.
+				s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+				s.SendTo(Encoding.ASCII.GetBytes(message), ipBroadcast);
+			}
+			finally
+			{
+				s.Close();
+			}
 		}
 
 		/// <summary>
@@ -55,20 +68,26 @@ namespace Rallerel.Herkules.SharedInterfaces.Network
 		{
 			Socket s;
 			s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+			try
+			{
 
-			// Attaching a local endpoint to the Socket
-			IPEndPoint ipLocal;
-			ipLocal = new IPEndPoint(localIPAddr, 0);
-			s.Bind(ipLocal);
+				// Attaching a local endpoint to the Socket
+				IPEndPoint ipLocal;
+				ipLocal = new IPEndPoint(localIPAddr, 0);
+				s.Bind(ipLocal);
 
-			//マルチキャストグループに参加	
-			MulticastOption mcastOption ;
-			mcastOption = new MulticastOption(mcastAddress, localIPAddr);
-			s.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, mcastOption);
-			//送信先エンドポイント
-			IPEndPoint ipep2 = new IPEndPoint(mcastAddress, mcastPort);
-			s.SendTo(Encoding.ASCII.GetBytes(message), ipep2);
-			s.Close();
+				//マルチキャストグループに参加	
+				MulticastOption mcastOption ;
+				mcastOption = new MulticastOption(mcastAddress, localIPAddr);
+				s.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, mcastOption);
+				//送信先エンドポイント
+				IPEndPoint ipep2 = new IPEndPoint(mcastAddress, mcastPort);
+				s.SendTo(Encoding.ASCII.GetBytes(message), ipep2);
+			}
+			finally
+			{
+				s.Close();
+			}
 		}
 	}
 }
