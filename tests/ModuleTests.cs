@@ -70,6 +70,10 @@ namespace UpdateClient.Tests
             File.Delete(Path.Combine(installation, "MULTI.DBF"));
             Assert.False(module.CheckProgramInstallationPath(installation));
             Assert.False(module.CheckProgramInstallationPath(Path.Combine(installation, "fehlt")));
+            // Without the tool in the installation and in the module folder it is no installation either.
+            File.Delete(Path.Combine(installation, "RISUPD.EXE"));
+            File.Delete(Path.Combine(Path.GetDirectoryName(installation), "Module", "RISUPD.EXE"));
+            Assert.False(module.CheckProgramInstallationPath(installation));
             Assert.Equal("", module.GetSerialNumber(Path.Combine(installation, "fehlt")));
         }
 

@@ -96,7 +96,10 @@ namespace Rallerel.UpdateClient.ProgramModule.Vm2000
                         }
                         serverRisUpdFilename = serverRisUpdFilename + "Module\\" + ResManager.GetMessageFromResourceByName("RES_RIS_UPD_FILENAME");
                         string destRisUpdFilename = ProgramInstallationPath + ResManager.GetMessageFromResourceByName("RES_RIS_UPD_FILENAME");
-                        File.Copy(serverRisUpdFilename, destRisUpdFilename, true);
+                        // Without the tool in the module folder nothing is copied, and the check
+                        // below reports the folder as no installation.
+                        if (File.Exists(serverRisUpdFilename))
+                            File.Copy(serverRisUpdFilename, destRisUpdFilename, true);
                     }
 
                     // A folder counts as an installation only when both the tool and the multi DBF
@@ -690,9 +693,9 @@ namespace Rallerel.UpdateClient.ProgramModule.Vm2000
             string FileEndingToLookFor = ".png";
             string SizeToLookFor = "32x32";
 
-            // For the 32x32 size this returns null, because the resource search runs only for
-            // other sizes. Sizes other than 16x16 search for "32x32".
-            if (imageSize != SizeOfImage.Size32x32)
+            // The resource search runs for each known size; sizes other than 16x16 search for
+            // "32x32".
+            if (Enum.IsDefined(typeof(SizeOfImage), imageSize))
             {
                 if (imageSize == SizeOfImage.Size16x16)
                 {
