@@ -37,6 +37,15 @@ namespace UpdateClient.Tests
                 Assert.True(exit.WaitForExit(30000));
                 Assert.True(host.WaitForExit(30000), "/exit did not end the host");
                 Assert.Contains("Beende Updatclient", Output.Read(log));
+
+                // Started from another folder, the plug-in still gets the program's plug-in folder.
+                ProcessStartInfo elsewhere = new ProcessStartInfo(Path.Combine(dir, "UpdateClient"), "\"" + Path.Combine(dir, "UpdateClient.exe") + "\"");
+                elsewhere.WorkingDirectory = Output.Scratch();
+                elsewhere.UseShellExecute = false;
+                elsewhere.EnvironmentVariables["MONO_IOMAP"] = "all";
+                started = Regex.Matches(Output.Read(pluginLog), "Application Hide").Count;
+                host = Process.Start(elsewhere);
+                Assert.True(Output.WaitFor(() => Regex.Matches(Output.Read(pluginLog), "Application Hide").Count > started, 60), "the plug-in did not start in the program's folder");
             }
             finally
             {

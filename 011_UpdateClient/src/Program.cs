@@ -95,12 +95,14 @@ namespace UpdateClient
 
                             Process proc = RunningInstance();
                             // Loops until no other copy remains, killing any process whose main
-                            // window does not accept the close request.
+                            // window does not accept the close request. A copy that accepts it is
+                            // given time to stop its modules before it is looked for again.
                             while (proc != null)
                             {
                                 if (proc.CloseMainWindow())
                                 {
                                     Application.DoEvents();
+                                    proc.WaitForExit(60000);
                                 }
                                 else
                                 {
@@ -162,7 +164,8 @@ namespace UpdateClient
         {
             if (Logging.Logger != null) Logging.Logger.Info("Stope Module UnloadModules");
             // A failing application must not keep the others from being stopped, so its exceptions
-            // are swallowed.
+            // are swallowed. The list is locked against a reload running at the same time.
+            lock (Applications)
             foreach (PluginApplication page in Applications)
             {
                 try
@@ -182,6 +185,7 @@ namespace UpdateClient
         static void StopModulesThreadWorker()
         {
             if (Logging.Logger != null) Logging.Logger.Info("Stope Module StopModulesThreadWorker");
+            lock (Applications)
             foreach (PluginApplication page in Applications)
             {
                 try
@@ -197,23 +201,26 @@ namespace UpdateClient
         static void PluginManagerClass_PluginsReloaded(object sender, EventArgs e)
         {
             if (Logging.Logger != null) Logging.Logger.Info("Anwendungen werden neu geladen");
-            // Clearing first drops the applications of the previous load so each reload starts
-            // from an empty list.
-            Applications.Clear();
-
-            string[] s = PluginManagerClass.GetSubclasses(typeof(PluginApplication).FullName);
-            foreach (string classname in s)
+            lock (Applications)
             {
-                // Die App von Hand erstellen um im "externen" Fall den DefaultAppDomainProvider umgehen zu können.
-                PluginApplication nv = (PluginApplication)PluginManagerClass.CreateInstance(classname, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance, new object[0]);
-                // BasePath is built from the current directory, so it matches the plugin folder
-                // only when the process runs from its own folder.
-                nv.BasePath = Environment.CurrentDirectory + Path.DirectorySeparatorChar + "Applications";
-                Applications.Add(nv);
-                nv.StartApplication();
-                // Pumping messages after each start keeps the hidden form responsive while several
-                // applications start in turn.
-                Application.DoEvents();
+                // Clearing first drops the applications of the previous load so each reload starts
+                // from an empty list.
+                Applications.Clear();
+
+                string[] s = PluginManagerClass.GetSubclasses(typeof(PluginApplication).FullName);
+                foreach (string classname in s)
+                {
+                    // Die App von Hand erstellen um im "externen" Fall den DefaultAppDomainProvider umgehen zu können.
+                    PluginApplication nv = (PluginApplication)PluginManagerClass.CreateInstance(classname, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance, new object[0]);
+                    // BasePath is the plugin folder below the program's own folder, whatever the
+                    // current directory.
+                    nv.BasePath = Application.StartupPath + Path.DirectorySeparatorChar + "Applications";
+                    Applications.Add(nv);
+                    nv.StartApplication();
+                    // Pumping messages after each start keeps the hidden form responsive while several
+                    // applications start in turn.
+                    Application.DoEvents();
+                }
             }
         }
     }
