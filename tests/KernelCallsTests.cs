@@ -155,7 +155,10 @@ namespace UpdateClient.Tests
             permissions.SetPermissionValues(right.RightId, terminalId, PermissionObjectType.TerminalPermission, new PermissionSet(right, false, true), false);
             try
             {
-                // A logged-in user with no set of his own has the registered default.
+                // A logged-in user with no set of his own keeps the registered default (computer and
+                // branch set, so that the check stays in memory).
+                environment.ActiveComputer = new Rallerel.Herkules.SharedInterfaces.Kernel.Computer(Guid.NewGuid(), "PC 1");
+                environment.ActiveBranch = new Rallerel.Herkules.SharedInterfaces.Kernel.Branch(Guid.NewGuid(), "Filiale 1");
                 environment.ActiveUser = new Rallerel.Herkules.SharedInterfaces.Kernel.User(Guid.NewGuid(), "Kassierer");
                 Assert.True(permissions.CheckPermission(right.RightId).Allow);
                 environment.ActiveTerminal = new Rallerel.Herkules.SharedInterfaces.Kernel.Terminal(terminalId, "Kasse 1");
@@ -166,6 +169,8 @@ namespace UpdateClient.Tests
             {
                 environment.ActiveTerminal = null;
                 environment.ActiveUser = null;
+                environment.ActiveComputer = null;
+                environment.ActiveBranch = null;
             }
         }
 
