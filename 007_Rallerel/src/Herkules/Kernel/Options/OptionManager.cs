@@ -182,126 +182,126 @@ namespace Rallerel.Herkules.Kernel.Options
             LoadingDataValues = true;
             try
             {
-            if (Kernel.Instance.ApplicationEnvironment.ActiveBranch != null)
-            {
-                Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetBranchesGlobalOptions
-                                                    branchOptions =
-                                HerkulesSysDataAccess.Options.GetBranchOptions(
-                                        Kernel.Instance.ApplicationEnvironment.ActiveBranch.BranchId);
-
-                for (int i = 0; i < branchOptions.BranchesGlobalOptions.Count; i++)
+                if (Kernel.Instance.ApplicationEnvironment.ActiveBranch != null)
                 {
-                    // Stored rows with no registered option are skipped.
-                    Option option = this[branchOptions.BranchesGlobalOptions[i].OptionId];
-                    if (option != null)
+                    Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetBranchesGlobalOptions
+                                                        branchOptions =
+                                    HerkulesSysDataAccess.Options.GetBranchOptions(
+                                            Kernel.Instance.ApplicationEnvironment.ActiveBranch.BranchId);
+
+                    for (int i = 0; i < branchOptions.BranchesGlobalOptions.Count; i++)
                     {
-                        // String and Guid need special handling: String has no Parse(string), and
-                        // Guid is built through its constructor here.
-                        if (option.DataType != typeof(String) &&
-                            option.DataType != typeof(Guid))
+                        // Stored rows with no registered option are skipped.
+                        Option option = this[branchOptions.BranchesGlobalOptions[i].OptionId];
+                        if (option != null)
                         {
-                            // Any other type must expose a static Parse(string), e.g. Int32.Parse
-                            // turns "42" into 42.
-                            MethodInfo parseMethod =
-                                option.DataType.GetMethod("Parse", new Type[] { typeof(String) });
-
-                            if (parseMethod != null && parseMethod.IsStatic)
+                            // String and Guid need special handling: String has no Parse(string), and
+                            // Guid is built through its constructor here.
+                            if (option.DataType != typeof(String) &&
+                                option.DataType != typeof(Guid))
                             {
+                                // Any other type must expose a static Parse(string), e.g. Int32.Parse
+                                // turns "42" into 42.
+                                MethodInfo parseMethod =
+                                    option.DataType.GetMethod("Parse", new Type[] { typeof(String) });
 
-                                string value = branchOptions.BranchesGlobalOptions[i].DataValue;
-
-                                // The target argument is ignored by Invoke because the method is
-                                // static.
-                                object parsedValue = parseMethod.Invoke(this, new object[] { value });
-
-                                // This compares references; a freshly boxed value never equals the
-                                // old one, so the assignment always runs.
-                                if (option.Value != parsedValue)
+                                if (parseMethod != null && parseMethod.IsStatic)
                                 {
-                                    option.Value = parsedValue;
+
+                                    string value = branchOptions.BranchesGlobalOptions[i].DataValue;
+
+                                    // The target argument is ignored by Invoke because the method is
+                                    // static.
+                                    object parsedValue = parseMethod.Invoke(this, new object[] { value });
+
+                                    // This compares references; a freshly boxed value never equals the
+                                    // old one, so the assignment always runs.
+                                    if (option.Value != parsedValue)
+                                    {
+                                        option.Value = parsedValue;
+                                    }
+                                }
+                                else
+                                {
+                                    string msg = "Die Gespeicherte Option \"{0}\" konnte nicht geladen werden, da Sie einen ungültigen Datentypen (\"{1}\") verwendet! \nDie Methode \"static Parse(string)\" muss unterstützt werden!";
+                                    msg = string.Format(msg, option.Name, option.DataType.FullName);
+                                    // Throwing here ends the load, and LoadingDataValues then stays
+                                    // true.
+                                    throw new Exception(msg);
                                 }
                             }
                             else
                             {
-                                string msg = "Die Gespeicherte Option \"{0}\" konnte nicht geladen werden, da Sie einen ungültigen Datentypen (\"{1}\") verwendet! \nDie Methode \"static Parse(string)\" muss unterstützt werden!";
-                                msg = string.Format(msg, option.Name, option.DataType.FullName);
-                                // Throwing here ends the load, and LoadingDataValues then stays
-                                // true.
-                                throw new Exception(msg);
-                            }
-                        }
-                        else
-                        {
-                            if (option.DataType == typeof(String))
-                            {
-                                option.Value = branchOptions.BranchesGlobalOptions[i].DataValue;
-                            }
-                            else
-                            {
-                                option.Value = new Guid(branchOptions.BranchesGlobalOptions[i].DataValue);
+                                if (option.DataType == typeof(String))
+                                {
+                                    option.Value = branchOptions.BranchesGlobalOptions[i].DataValue;
+                                }
+                                else
+                                {
+                                    option.Value = new Guid(branchOptions.BranchesGlobalOptions[i].DataValue);
+                                }
                             }
                         }
                     }
                 }
-            }
 
-            // Same steps as the branch loop, applied to the computer's values.
-            if (Kernel.Instance.ApplicationEnvironment.ActiveComputer != null)
-            {
-                Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetComputersOptionsLinks
-                                                    computerOption =
-                                HerkulesSysDataAccess.Options.GetComputersOptionsLinks(
-                                        Kernel.Instance.ApplicationEnvironment.ActiveComputer.ComputerId);
-
-                for (int i = 0; i < computerOption.ComputersOptionsLinks.Count; i++)
+                // Same steps as the branch loop, applied to the computer's values.
+                if (Kernel.Instance.ApplicationEnvironment.ActiveComputer != null)
                 {
-                    Option option = this[computerOption.ComputersOptionsLinks[i].OptionId];
-                    if (option != null)
+                    Rallerel.Herkules.Dal.IHerkulesSys.DataSets.DataSetComputersOptionsLinks
+                                                        computerOption =
+                                    HerkulesSysDataAccess.Options.GetComputersOptionsLinks(
+                                            Kernel.Instance.ApplicationEnvironment.ActiveComputer.ComputerId);
+
+                    for (int i = 0; i < computerOption.ComputersOptionsLinks.Count; i++)
                     {
-                        if (option.DataType != typeof(String) &&
-                            option.DataType != typeof(Guid))
+                        Option option = this[computerOption.ComputersOptionsLinks[i].OptionId];
+                        if (option != null)
                         {
-                            MethodInfo parseMethod =
-                                option.DataType.GetMethod("Parse", new Type[] { typeof(String) });
-
-                            if (parseMethod != null && parseMethod.IsStatic)
+                            if (option.DataType != typeof(String) &&
+                                option.DataType != typeof(Guid))
                             {
+                                MethodInfo parseMethod =
+                                    option.DataType.GetMethod("Parse", new Type[] { typeof(String) });
 
-                                string value = computerOption.ComputersOptionsLinks[i].DataValue;
-
-                                object parsedValue = parseMethod.Invoke(this, new object[] { value });
-
-                                if (option.Value != parsedValue)
+                                if (parseMethod != null && parseMethod.IsStatic)
                                 {
-                                    option.Value = parsedValue;
+
+                                    string value = computerOption.ComputersOptionsLinks[i].DataValue;
+
+                                    object parsedValue = parseMethod.Invoke(this, new object[] { value });
+
+                                    if (option.Value != parsedValue)
+                                    {
+                                        option.Value = parsedValue;
+                                    }
+                                }
+                                else
+                                {
+                                    string msg = "Die Gespeicherte Option \"{0}\" konnte nicht geladen werden, da Sie einen ungültigen Datentypen (\"{1}\") verwendet! \nDie Methode \"static Parse(string)\" muss unterstützt werden!";
+                                    msg = string.Format(msg, option.Name, option.DataType.FullName);
+                                    throw new Exception(msg);
                                 }
                             }
                             else
                             {
-                                string msg = "Die Gespeicherte Option \"{0}\" konnte nicht geladen werden, da Sie einen ungültigen Datentypen (\"{1}\") verwendet! \nDie Methode \"static Parse(string)\" muss unterstützt werden!";
-                                msg = string.Format(msg, option.Name, option.DataType.FullName);
-                                throw new Exception(msg);
-                            }
-                        }
-                        else
-                        {
-                            if (option.DataType == typeof(String))
-                            {
-                                option.Value = computerOption.ComputersOptionsLinks[i].DataValue;
-                            }
-                            else
-                            {
-                                option.Value = new Guid(computerOption.ComputersOptionsLinks[i].DataValue);
+                                if (option.DataType == typeof(String))
+                                {
+                                    option.Value = computerOption.ComputersOptionsLinks[i].DataValue;
+                                }
+                                else
+                                {
+                                    option.Value = new Guid(computerOption.ComputersOptionsLinks[i].DataValue);
+                                }
                             }
                         }
                     }
                 }
-            }
 
             }
             finally
             {
-            LoadingDataValues = false;
+                LoadingDataValues = false;
             }
         }
         #endregion
