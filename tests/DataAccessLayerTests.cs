@@ -71,7 +71,7 @@ namespace UpdateClient.Tests
         {
             Assembly layer = Assembly.LoadFrom(ScratchLayer());
             MethodInfo getSql = layer.GetType("Rallerel.Herkules.Dal.HerkulesSys.DalHerkulesSys").GetMethod("GetSQL");
-            string source = Path.Combine(Path.GetDirectoryName(Output.Folder), "001_RallerelHerkulesDalHerkulesSys", "src");
+            string source = Path.Combine(Path.GetDirectoryName(Output.Folder), "Rallerel.Herkules.Dal.HerkulesSys");
             int keys = 0;
             foreach (string file in Directory.GetFiles(source, "*.cs", SearchOption.AllDirectories))
             {
