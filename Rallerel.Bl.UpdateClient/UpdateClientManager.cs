@@ -732,31 +732,3 @@ catch (Exception ex)
 
 	
 }
-namespace Rallerel.Bl.UpdateClient.Properties {
-    
-    
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10" +
-        ".0.0.0")]
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
-        
-        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
-
-		public static Settings Default {
-            get {
-                return defaultInstance;
-            }
-        }
-
-		[global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://updates.example/ExternalUpdateWebservice/ExternalUpdateWeb" +
-            "service.asmx")]
-        public string Rallerel_Bl_UpdateClient_ExternalUpdateWebservice_Service {
-            get {
-                return ((string)(this["Rallerel_Bl_UpdateClient_ExternalUpdateWebservice_Service"]));
-            }
-        }
-    }
-}
