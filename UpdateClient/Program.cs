@@ -89,7 +89,7 @@ namespace UpdateClient
                 {
                     try
                     {
-                        if (Args[0].ToString().ToLower() == "/exit")
+                        if (Args[0].ToLower() == "/exit")
                         {
                             Logging.Logger.Info("Beende Updatclient");
 
@@ -166,11 +166,11 @@ namespace UpdateClient
             // A failing application must not keep the others from being stopped, so its exceptions
             // are swallowed. The list is locked against a reload running at the same time.
             lock (Applications)
-            foreach (PluginApplication page in Applications)
+            foreach (PluginApplication application in Applications)
             {
                 try
                 {
-                    page.StopApplication();
+                    application.StopApplication();
                 }
                 catch { }
             }
@@ -186,11 +186,11 @@ namespace UpdateClient
         {
             if (Logging.Logger != null) Logging.Logger.Info("Stope Module StopModulesThreadWorker");
             lock (Applications)
-            foreach (PluginApplication page in Applications)
+            foreach (PluginApplication application in Applications)
             {
                 try
                 {
-                    page.StopApplication();
+                    application.StopApplication();
                 }
                 catch { }
             }
@@ -207,16 +207,16 @@ namespace UpdateClient
                 // from an empty list.
                 Applications.Clear();
 
-                string[] s = PluginManagerClass.GetSubclasses(typeof(PluginApplication).FullName);
-                foreach (string classname in s)
+                string[] classNames = PluginManagerClass.GetSubclasses(typeof(PluginApplication).FullName);
+                foreach (string classname in classNames)
                 {
                     // Die App von Hand erstellen um im "externen" Fall den DefaultAppDomainProvider umgehen zu können.
-                    PluginApplication nv = (PluginApplication)PluginManagerClass.CreateInstance(classname, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance, new object[0]);
+                    PluginApplication application = (PluginApplication)PluginManagerClass.CreateInstance(classname, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance, new object[0]);
                     // BasePath is the plugin folder below the program's own folder, whatever the
                     // current directory.
-                    nv.BasePath = Application.StartupPath + Path.DirectorySeparatorChar + "Applications";
-                    Applications.Add(nv);
-                    nv.StartApplication();
+                    application.BasePath = Application.StartupPath + Path.DirectorySeparatorChar + "Applications";
+                    Applications.Add(application);
+                    application.StartApplication();
                     // Pumping messages after each start keeps the hidden form responsive while several
                     // applications start in turn.
                     Application.DoEvents();
