@@ -7,7 +7,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The rules of the business layer (003) that the update jobs rest on.</summary>
+    /// <summary>The rules of the business layer (Rallerel.Bl.UpdateClient) that the update jobs rest on.</summary>
     public class BusinessLayerTests
     {
         private static bool Due(string method, params object[] args)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The kernel's data access layer (001) as the kernel loads it; no SQL Server runs here.</summary>
+    /// <summary>The kernel's data access layer (Rallerel.Herkules.Dal.HerkulesSys) as the kernel loads it; no SQL Server runs here.</summary>
     public class DataAccessLayerTests
     {
         private static string ScratchLayer()

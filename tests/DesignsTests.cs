@@ -16,7 +16,7 @@ namespace UpdateClient.Tests
     {
     }
 
-    /// <summary>The form manager of 006 with a module screen.</summary>
+    /// <summary>The form manager of Rallerel.Herkules.Designs with a module screen.</summary>
     public class DesignsTests
     {
         [Fact]

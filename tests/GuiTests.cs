@@ -13,7 +13,7 @@ using static Rallerel.Dal.IUpdateClient.UpdateClient;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The configuration GUI (005) as its handlers run, on one stand-in installation.</summary>
+    /// <summary>The configuration GUI (Rallerel.Gui.UpdateClientKonfiguration) as its handlers run, on one stand-in installation.</summary>
     public class GuiTests
     {
         private static string applicationPath;

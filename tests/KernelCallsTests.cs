@@ -69,7 +69,7 @@ namespace UpdateClient.Tests
         public int CalcKeyCheckSumm() { return 0; }
     }
 
-    /// <summary>The kernel's own calls (007) for the modules it hosts.</summary>
+    /// <summary>The kernel's own calls (Rallerel) for the modules it hosts.</summary>
     public class KernelCallsTests
     {
         [Fact]

@@ -27,7 +27,7 @@ namespace UpdateClient.Tests
         public override void StopWorkerThreads() { Running--; }
     }
 
-    /// <summary>The kernel (007): module manager and exception manager.</summary>
+    /// <summary>The kernel (Rallerel): module manager and exception manager.</summary>
     public class KernelTests
     {
         [Fact]

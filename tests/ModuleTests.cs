@@ -10,7 +10,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The VM2000 program module (010), loaded as the update client loads it, on stand-in installations.</summary>
+    /// <summary>The VM2000 program module (Rallerel.UpdateClient.ProgramModule.Vm2000), loaded as the update client loads it, on stand-in installations.</summary>
     public class ModuleTests
     {
         internal static string ModuleFolder

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The shared library's own calls (008, 009).</summary>
+    /// <summary>The shared library's own calls (Rallerel.RisVersion, Rallerel.Herkules.SharedInterfaces).</summary>
     public class SharedLibraryTests
     {
         [Fact]

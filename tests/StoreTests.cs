@@ -9,7 +9,7 @@ using static Rallerel.Dal.IUpdateClient.UpdateClient;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The local store (004) through DbAccess (003).</summary>
+    /// <summary>The local store (Rallerel.Dal.IUpdateClient) through DbAccess (Rallerel.Bl.UpdateClient).</summary>
     public class StoreTests
     {
         [Fact]

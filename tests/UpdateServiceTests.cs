@@ -7,7 +7,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>The update check and download (003) against the update service stand-in on loopback.</summary>
+    /// <summary>The update check and download (Rallerel.Bl.UpdateClient) against the update service stand-in on loopback.</summary>
     public class UpdateServiceTests
     {
         private static void Check(Client client)
