@@ -120,7 +120,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
             Logger.Debug("Prüfe Webservice: " + webservice);
             if (ConnectionManager.IsWebAddressAvailable(new Uri(webservice)))
             {
-              Logger.Info("Updateservice: Webservice: " + webservice.ToString());                
+              Logger.Info("Updateservice: Webservice: " + webservice);                
               retWebServiceAddress = webservice;
               break;
             }
