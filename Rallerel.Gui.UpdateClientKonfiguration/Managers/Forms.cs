@@ -100,7 +100,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration.Managers
                         UpdateManager.UpdateStatusManager = new StatusManager();
 
                         Logger.Info("Applicationpfad: " + Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment.ApplicationPath);
-                        ((Rallerel.Herkules.Kernel.ApplicationEnvironment)(object)UpdateClientManager.Kernel.ApplicationEnvironment).ApplicationPath = Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment.ApplicationPath;
+                        ((Rallerel.Herkules.Kernel.ApplicationEnvironment)UpdateClientManager.Kernel.ApplicationEnvironment).ApplicationPath = Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment.ApplicationPath;
                         UpdateClientManager.LoadAllProgramModulesAndRegister(DongleListManager.DongleInformationList);
                         UpdateClientManager.RefreshProgramVersions();
 
