@@ -510,7 +510,7 @@ namespace Rallerel.ErrorSys
 
 				for (int i = 0; (i < aliases.Length); i = i + 1)
 				{
-					sb.Append(" - Aliases          : " + aliases[i].ToString());
+					sb.Append(" - Aliases          : " + aliases[i]);
 					sb.Append(System.Environment.NewLine);
 				}
 

@@ -898,7 +898,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                 try {
                     // A parent column that cannot be read as a Guid, such as a null value, is
                     // treated as Guid.Empty, meaning no parent.
-                    pcid = (Guid)cdt.Categories[0].ParentCategorieId;
+                    pcid = cdt.Categories[0].ParentCategorieId;
                 } catch {
                     pcid = Guid.Empty;
                 }
