@@ -120,7 +120,7 @@ namespace Rallerel.Herkules.SharedInterfaces.Barcodes
             else
             {
                 // Compared by reference, so only the static EAN13 instance counts.
-                if ((object)this.Current == (object)BarcodeTypen.EAN13)
+                if (this.Current == BarcodeTypen.EAN13)
                 {
                     this.Current = BarcodeTypen.EAN8;
                     moved = true;
