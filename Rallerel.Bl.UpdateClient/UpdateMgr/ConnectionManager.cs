@@ -100,11 +100,11 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         // example "DIAL:rasdial.exe Prov user" gives the path
                                         // "rasdial.exe" and the parameter "Prov user". Paths
                                         // containing spaces cannot be given this way.
-                                        int f = line.IndexOf(" ");
-                                        if (f >= 0)
+                                        int spacePosition = line.IndexOf(" ");
+                                        if (spacePosition >= 0)
                                         {
                                             DialUpPath = line.Substring(0, line.IndexOf(" "));
-                                            DialUpParameter = line.Substring(f).Trim();
+                                            DialUpParameter = line.Substring(spacePosition).Trim();
                                             Logger.Info("DialUpPath: " + DialUpPath);
                                             Logger.Info("DialUpParameter: " + DialUpParameter);
                                         }
@@ -118,11 +118,11 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         // leave it defined.
                                         HangUpPath = line;
 
-                                        int f = line.IndexOf(" ");
-                                        if (f >= 0)
+                                        int spacePosition = line.IndexOf(" ");
+                                        if (spacePosition >= 0)
                                         {
                                             HangUpPath = line.Substring(0, line.IndexOf(" "));
-                                            HangUpParameter = line.Substring(f).Trim();
+                                            HangUpParameter = line.Substring(spacePosition).Trim();
                                         }
                                         else
                                             HangUpPath = line;
