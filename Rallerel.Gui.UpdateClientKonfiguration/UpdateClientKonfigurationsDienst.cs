@@ -41,8 +41,7 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
             bool success = true;
             try
             {
-                string path = base.BasePath;
-                ((ApplicationEnvironment)Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment).ApplicationPath = path;
+                ((ApplicationEnvironment)Rallerel.Herkules.Kernel.Kernel.Instance.ApplicationEnvironment).ApplicationPath = BasePath;
 
                 // The form runs its own message loop on a separate thread, so StartApplication
                 // returns without waiting for the UI.
@@ -79,8 +78,8 @@ namespace Rallerel.Gui.UpdateClientKonfiguration
                 Forms.ConfigurationForm.WindowState = FormWindowState.Normal;
                 context.MainForm.WindowState = FormWindowState.Minimized;
                 Logger.Info("Application run");
-                Thread tr = new Thread(HideForm);               
-                tr.Start();
+                Thread hideThread = new Thread(HideForm);               
+                hideThread.Start();
                 // Application.Run blocks until the context exits. The connection is then hung up
                 // in finally, whether the loop ended normally or with an error.
                 Application.Run(context);
