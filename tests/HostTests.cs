@@ -7,7 +7,7 @@ using Xunit;
 
 namespace UpdateClient.Tests
 {
-    /// <summary>Job 1: the host program UpdateClient.exe, started as the README starts it.</summary>
+    /// <summary>The host program UpdateClient.exe, started as the README starts it.</summary>
     public class HostTests
     {
         [Fact]
