@@ -181,8 +181,7 @@ namespace Rallerel.RisVersion
         {
             get
             {
-                Version ret = new Version(_Major, _Minor, _Revision, _Build);
-                return ret;
+                return new Version(_Major, _Minor, _Revision, _Build);
             }
         }
 
@@ -203,8 +202,7 @@ namespace Rallerel.RisVersion
             {
                 // The release value is passed as revision and the build as build, in the order the
                 // constructors received them.
-                CommonVersion cv = new CommonVersion(_Major, _Minor, _Revision, _Build);
-                return cv;
+                return new CommonVersion(_Major, _Minor, _Revision, _Build);
             }
         }
         /// <summary>
@@ -255,8 +253,7 @@ namespace Rallerel.RisVersion
         {
             // The parts come out in the same order the constructors take them: major, minor,
             // release value, build.
-            String tmp = _Major + "." + _Minor + "." + _Revision + "." + _Build;
-            return tmp;
+            return _Major + "." + _Minor + "." + _Revision + "." + _Build;
         }
 
         /// <summary>
@@ -286,8 +283,7 @@ namespace Rallerel.RisVersion
         /// <returns>Systemversionsstring</returns>
         public String ToCommonVersionString()
         {
-            String tmp = _Major + "." + _Minor + "." + _Revision + "." + _Build;
-            return tmp;
+            return _Major + "." + _Minor + "." + _Revision + "." + _Build;
         }
 
 
@@ -426,8 +422,7 @@ namespace Rallerel.RisVersion
             // The argument is compared against this instance, so the sign is the reverse of the
             // usual CompareTo convention. The result is positive when the argument is the higher
             // version.
-            int ret = version.Version.CompareTo(Version);
-            return ret;
+            return version.Version.CompareTo(Version);
         }
 
         /// <summary>
