@@ -800,7 +800,7 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         }
                     }
                 }
-            } catch { throw; } finally {
+            } finally {
                 // The finally block resets the flag, and with it raises the finished event, even
                 // when loading stops part way; the error goes on to the caller.
                 LoadingDataValues = false;
@@ -854,8 +854,6 @@ using Rallerel.Herkules.SharedInterfaces.Network;
                         StoreUserPermission(userId, rightId);
                     }
                 }
-            } catch {
-                throw;
             } finally {
                 // This always runs, so the finished event fires even after an exception in the
                 // middle of storing; the error goes on to the caller.
