@@ -103,7 +103,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         int spacePosition = line.IndexOf(" ");
                                         if (spacePosition >= 0)
                                         {
-                                            DialUpPath = line.Substring(0, line.IndexOf(" "));
+                                            DialUpPath = line.Substring(0, spacePosition);
                                             DialUpParameter = line.Substring(spacePosition).Trim();
                                             Logger.Info("DialUpPath: " + DialUpPath);
                                             Logger.Info("DialUpParameter: " + DialUpParameter);
@@ -121,7 +121,7 @@ namespace Rallerel.Bl.UpdateClient.UpdateMgr
                                         int spacePosition = line.IndexOf(" ");
                                         if (spacePosition >= 0)
                                         {
-                                            HangUpPath = line.Substring(0, line.IndexOf(" "));
+                                            HangUpPath = line.Substring(0, spacePosition);
                                             HangUpParameter = line.Substring(spacePosition).Trim();
                                         }
                                         else
